@@ -721,7 +721,7 @@ namespace MELDADEX.RMSPOP.DB
             // while GetNextAutoAccountNumber reads only the TOP 1 row. Run it in the same
             // transaction as that read, so a rollback leaves the stored number as it was.
             SqlCommand cmd = new SqlCommand("UPDATE [Configuration] SET [NextAutoAccountNumber]=@nextAutoNumber", tran.Connection);
-            cmd.Parameters.Add("@nextAutoNumber", nextAutoAccountNumber);
+            cmd.Parameters.AddWithValue("@nextAutoNumber", nextAutoAccountNumber);
             cmd.Transaction = tran;
             cmd.ExecuteNonQuery();
         }

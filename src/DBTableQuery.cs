@@ -27,6 +27,10 @@ namespace MELDADEX.RMSPOP.DB
 			Type = type;
 			Field = name;
 		}
+		public rrTableColumn(string name, string caption, rrTableColumnType type, string table)
+			: this(name, caption, type, table, name)
+		{
+		}
 		public rrTableColumn(string name, string caption, rrTableColumnType type, string table, string field)
 		{
 			Name = name;
@@ -35,7 +39,7 @@ namespace MELDADEX.RMSPOP.DB
 			Table = table;
 			Field = field;
 		}
-		public rrTableColumn(string name, string caption, rrTableColumnType type, int subType, string param, string format)
+		public rrTableColumn(string name, string caption, rrTableColumnType type, int subType, string param, string format = null)
 		{
 			Name = name;
 			Caption = caption;
@@ -45,7 +49,7 @@ namespace MELDADEX.RMSPOP.DB
 			Param = param;
 			Format = format;
 		}
-		public rrTableColumn(string name, string caption, rrTableColumnType type, string table, string field, int subType, string param, string format)
+		public rrTableColumn(string name, string caption, rrTableColumnType type, string table, string field, int subType, string param, string format = null)
 		{
 			Name = name;
 			Caption = caption;
