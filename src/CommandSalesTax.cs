@@ -73,8 +73,9 @@ namespace MELDADEX.RMSPOP.DB
 			int bracketIndex=-1;
 			string bracketSuffix="";
 
-			// The PartialTable entry must be a List<PartialTaxTable>. An empty list leaves every
-			// bracket parameter as it was.
+			// The PartialTable entry must be a List<PartialTaxTable>. Brackets past the end of the
+			// list are saved as 0, so an empty list saves none.
+			for(int i=0;i<=10;i++) cmdInsertTax.Parameters["@Bracket"+i.ToString("00")].Value=0m;
 			foreach(PartialTaxTable myPartialTaxTable in (System.Collections.Generic.List<PartialTaxTable>)hsTax["PartialTable"])
 			{
 				bracketIndex=bracketIndex+1;
@@ -118,7 +119,8 @@ namespace MELDADEX.RMSPOP.DB
 			int bracketIndex=-1;
 			string bracketSuffix="";
 
-			// Same naming rule as InsertTax: list entries fill @Bracket00 onward in order.
+			// Same naming rule as InsertTax: list entries fill @Bracket00 onward in order, the rest are 0.
+			for(int i=0;i<=10;i++) cmdUpdateTax.Parameters["@Bracket"+i.ToString("00")].Value=0m;
 			foreach(PartialTaxTable myPartialTaxTable in (System.Collections.Generic.List<PartialTaxTable>)hsTax["PartialTable"])
 			{
 				bracketIndex=bracketIndex+1;

@@ -691,17 +691,18 @@ namespace MELDADEX.RMSPOP.DB
 					case rrFilterComparisionOperator.NotEquals:
 						Operator = rrFilterComparisionOperator.Equals;
 						break;
+					// NOT moves the boundary to the other side: NOT < is >=, NOT <= is >.
 					case rrFilterComparisionOperator.LessThan:
-						Operator = rrFilterComparisionOperator.GreaterThan;
-						break;
-					case rrFilterComparisionOperator.LessThanOrEqualTo:
 						Operator = rrFilterComparisionOperator.GreaterThanOrEqualTo;
 						break;
+					case rrFilterComparisionOperator.LessThanOrEqualTo:
+						Operator = rrFilterComparisionOperator.GreaterThan;
+						break;
 					case rrFilterComparisionOperator.GreaterThan:
-						Operator = rrFilterComparisionOperator.LessThan;
+						Operator = rrFilterComparisionOperator.LessThanOrEqualTo;
 						break;
 					case rrFilterComparisionOperator.GreaterThanOrEqualTo:
-						Operator = rrFilterComparisionOperator.LessThanOrEqualTo;
+						Operator = rrFilterComparisionOperator.LessThan;
 						break;
 					default:
 						LogicalNot = true;

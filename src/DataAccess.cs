@@ -38,6 +38,7 @@ namespace MELDADEX.RMSPOP.DB
             this.mInsert = new DbRecord(session);
             this.mOBroker = new ObjectBroker(session);
             this.mMaskGenerator = new MaskGenerator(session);
+            this.mStore = new DbStore(session);
         }
         #endregion
 
@@ -96,6 +97,19 @@ namespace MELDADEX.RMSPOP.DB
         public DbGateway GW
         {
             get { return mGateway; }
+        }
+
+        #endregion
+
+        #region Operation 5 - Store operations
+
+        private DbStore mStore;
+        /// <summary>
+        /// Cashier login with a privilege check.
+        /// </summary>
+        public DbStore Store
+        {
+            get { return mStore; }
         }
 
         #endregion

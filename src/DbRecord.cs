@@ -686,14 +686,12 @@ namespace MELDADEX.RMSPOP.DB
                 _return.Employee = DataR.GetBoolean(17);
                 _return.EmailAddress = DataR.GetString(18);
                 _return.TaxNumber = DataR.GetString(19);
-                // The primary or first shipping address is loaded only when a customer row was
-                // found, on the same connection choice as the customer read.
-                if (conn != null)
-                    _return.firstShippingAddress = GetFirstShippingAddressByCustomerId(_return.ID, conn);
-                else
-                    _return.firstShippingAddress = GetFirstShippingAddressByCustomerId(_return.ID, null);
             }
             DataR.Close();
+            // The primary or first shipping address is loaded only when a customer row was found,
+            // on the same connection choice as the customer read, once that reader is closed.
+            if (_return.ID != 0)
+                _return.firstShippingAddress = GetFirstShippingAddressByCustomerId(_return.ID, conn);
             // Same exact-then-prefix fallback as GetItemClass. The recursive call also loads the
             // shipping address.
             if (_return.ID == 0 && Mode == KeyMode.SKEY)

@@ -98,7 +98,12 @@ namespace MELDADEX.RMSPOP.DB
                 rrFilterSql.BuildFilter(userFilter, parms, tables, related, tableView.UserFilters, tableView.Table, ref fparmcount, out newHaving, false);
                 if (Regex.IsMatch(tableView.Query.Select, @"%FLTR_EXPR\S*%"))
                 {
+                    int systLength = filter2.Length;
                     rrFilterSql.BuildFilter(filter2, parms, tables, related, tableView.UserFilters, tableView.Table, ref fparmcount, out newHaving, true);
+                    // When both lists gave hidden-column filters, each is bracketed and they are
+                    // joined with AND, as in the outer WHERE.
+                    if (systLength > 0 && filter2.Length > systLength)
+                        filter2.Insert(systLength, ") AND (").Insert(0, "(").Append(")");
                 }
             }
             else
@@ -306,13 +311,15 @@ namespace MELDADEX.RMSPOP.DB
                 subquery.AppendFormat("ORDER BY {0}", tableView.SortColumn);
 
             // Strings get quotes and doubled single quotes: O'Brien becomes 'O''Brien'. Date
-            // values must be DateTime, or the cast throws.
-            foreach (SqlParameter parm in parms)
+            // values may be DateTime or the date text rrFilterSql gives Date columns. The last
+            // parameter goes first, so @f1 is never replaced inside @f10..@f19.
+            for (int i = parms.Count - 1; i >= 0; i--)
             {
+                SqlParameter parm = (SqlParameter)parms[i];
                 if (parm.DbType == DbType.String)
                     subquery.Replace(parm.ParameterName, "'" + Convert.ToString(parm.Value).Replace("'", "''") + "'");
                 else if (parm.DbType == DbType.DateTime || parm.DbType == DbType.Date)
-                    subquery.Replace(parm.ParameterName, "'" + ((DateTime)parm.Value).ToString("yyyy/MM/dd HH:mm:ss") + "'");
+                    subquery.Replace(parm.ParameterName, "'" + Convert.ToDateTime(parm.Value).ToString("yyyy/MM/dd HH:mm:ss") + "'");
                 else
                     subquery.Replace(parm.ParameterName, Convert.ToString(parm.Value));
             }

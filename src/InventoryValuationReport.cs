@@ -34,7 +34,15 @@ namespace MELDADEX.RMSPOP.DB
 			{
 				connection.Open();
 				string strSQl = "";
+				// One row for each counted line of the store's physical inventories whose count day
+				// falls in @f1..@f2: the item, the quantity counted, its cost then and the value.
 				strSQl = @"
+				SELECT I.ItemLookupCode, I.Description, E.CountTime AS TimeValue, E.QuantityCounted AS Quantity, E.Cost,
+					CAST(E.QuantityCounted * E.Cost AS money) AS [Value]
+				FROM PhysicalInventoryEntry E
+				INNER JOIN Item I ON I.ID = E.ItemID
+				WHERE CONVERT(date, E.CountTime) BETWEEN CONVERT(date, @f1) AND CONVERT(date, @f2)
+				ORDER BY I.ItemLookupCode, E.CountTime
 				";
 
 				SqlCommand ReportCommand = new SqlCommand();

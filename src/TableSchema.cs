@@ -670,8 +670,10 @@ namespace MELDADEX.RMSPOP.DB
 
             switch (name)
             {
+                // The columns of PhysicalInventory() are added to the caller's table.
                 case "PHYSICALINVENTORY":
-                    this.PhysicalInventory();
+                    foreach (rrTableColumn col in this.PhysicalInventory().Columns.Values)
+                        table.AddColumn(col);
                     break;
 
                 // This adds the single TimeValue date column to the table the caller passes in.

@@ -177,10 +177,78 @@ namespace MELDADEX.RMSPOP.DB
 				Convert.ToInt32(LogicalNot));
 		}
 
+		/// <summary>
+		/// The inverse of ToString: the column is looked up by name in table, and Value and Value2
+		/// get the column's type back. Returns null for fewer than six fields or a column the table
+		/// does not have.
+		/// </summary>
 		public static rrFilterCondition Parse(string input, rrTable table)
 		{
 			string[] parts = input.Split(cDelimiter.ToCharArray());
-			return null;
+			if (parts.Length < 6 || table[parts[0]] == null)
+				return null;
+
+			// A value may hold the delimiter itself (a time of day), so the fields between the
+			// operator and the two flags are Value and Value2: for Between half each, otherwise
+			// Value2 is the last one (the name an Option shows).
+			rrFilterComparisionOperator oper = (rrFilterComparisionOperator)int.Parse(parts[1]);
+			int n = parts.Length - 4;
+			int n1 = (oper == rrFilterComparisionOperator.Between) ? (n + 1) / 2 : n - 1;
+			string val = string.Join(cDelimiter, parts, 2, n1);
+			string val2 = string.Join(cDelimiter, parts, 2 + n1, n - n1);
+
+			rrTableColumn col = table[parts[0]];
+			return new rrFilterCondition(col, oper,
+				ParseValue(col, val),
+				(oper == rrFilterComparisionOperator.Between) ? ParseValue(col, val2) : (val2.Length == 0 ? null : val2),
+				parts[parts.Length - 2] == "1",
+				parts[parts.Length - 1] == "1");
+		}
+
+		/// <summary>
+		/// Empty text was a null value. Text that does not read as the column's type stays text.
+		/// </summary>
+		private static object ParseValue(rrTableColumn col, string text)
+		{
+			if (text.Length == 0)
+				return null;
+			int i;
+			decimal d;
+			double f;
+			bool b;
+			DateTime dt;
+			switch (col.Type)
+			{
+				case rrTableColumnType.Option:
+					if (col.SourceColumnType != typeof(string) && int.TryParse(text, out i))
+						return i;
+					break;
+				case rrTableColumnType.Integer:
+					if (int.TryParse(text, out i))
+						return i;
+					break;
+				case rrTableColumnType.Decimal:
+					if (decimal.TryParse(text, out d))
+						return d;
+					break;
+				case rrTableColumnType.Double:
+					if (double.TryParse(text, out f))
+						return f;
+					break;
+				case rrTableColumnType.Boolean:
+					if (bool.TryParse(text, out b))
+						return b;
+					if (int.TryParse(text, out i))
+						return i;
+					break;
+				case rrTableColumnType.Date:
+				case rrTableColumnType.Time:
+				case rrTableColumnType.DateTime:
+					if (DateTime.TryParse(text, out dt))
+						return dt;
+					break;
+			}
+			return text;
 		}
 	}
 

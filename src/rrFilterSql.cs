@@ -103,8 +103,9 @@ namespace MELDADEX.RMSPOP.DB
                 sql.Append("(");
             if (cond.Column.Table != null && cond.Column.Table != string.Empty)
             {
-                // register the relation of the column's table when it is not excluded
-                if (sqlRel != null && sqlRel.Count > 0 && exlRel != null && !exlRel.Contains(cond.Column.Table.ToLower()))
+                // register the relation of the column's table when it is not excluded; "A" is the
+                // primary table itself and needs no join
+                if (sqlRel != null && cond.Column.Table != "A" && exlRel != null && !exlRel.Contains(cond.Column.Table.ToLower()))
                 {
                     rrTableRelation rel = sqlRel[cond.Column.Table] as rrTableRelation;
                     if (rel == null)

@@ -166,7 +166,7 @@ namespace MELDADEX.RMSPOP
             // 
             // sqlConnection
             // 
-            this.sqlConnection.ConnectionString = "Data Source=dbhost.example\\SQL2008;Initial Catalog=WAMV17;User ID=sa;Password=<password>";
+            this.sqlConnection.ConnectionString = MELDADEX.APP.Core.Shared.AppSettings.Database.ConnectionString;
             this.sqlConnection.FireInfoMessageEventOnUserErrors = false;
             // 
             // cmdSelectDimensionFromID
