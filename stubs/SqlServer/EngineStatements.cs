@@ -382,6 +382,12 @@ namespace SqlServerStandIn
             string table = st.SchemaObjectName.BaseIdentifier.Value;
             foreach (var c in st.Definition.ColumnDefinitions)
                 Sq.Exec(Db, "ALTER TABLE " + Q(table) + " ADD COLUMN " + ColumnDef(c, tr, false, false, null, true));
+            foreach (var d in st.Definition.TableConstraints.OfType<DefaultConstraintDefinition>().Where(d => d.Column != null))
+                if (DefaultOf(table, d.Column.Value) == "NULL")
+                {
+                    string expr = tr.Emit(d.Expression);
+                    EditColumn(table, d.Column.Value, m => m.Value + " DEFAULT (" + expr + ")");
+                }
             foreach (var u in st.Definition.TableConstraints.OfType<UniqueConstraintDefinition>())
             {
                 var cols = KeyColumns(u);
@@ -394,15 +400,20 @@ namespace SqlServerStandIn
         void AlterColumn(AlterTableAlterColumnStatement st)
         {
             if (st.DataType == null) return;
-            string table = st.SchemaObjectName.BaseIdentifier.Value, col = st.ColumnIdentifier.Value;
-            var sql = Sq.Scalar(Db, "SELECT sql FROM main.sqlite_master WHERE type = 'table' AND name = ? COLLATE NOCASE", table) as string
-                ?? throw new TSqlError(4902, "Cannot find the object \"" + table + "\" because it does not exist or you do not have permissions.");
             var t = Translator.TypeOfRef(st.DataType);
-            var re = new System.Text.RegularExpressions.Regex("(\"" + System.Text.RegularExpressions.Regex.Escape(col.Replace("\"", "\"\"")) + "\"\\s+)([A-Z_]+(?:\\([^)]*\\))?)((?:\\s+NOT NULL)?)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            if (!re.IsMatch(sql)) throw new TSqlError(4924, "ALTER TABLE ALTER COLUMN failed because column '" + col + "' does not exist in table '" + table + "'.");
             // without NOT NULL, SQL Server makes the column nullable
             string repl = SqlTypes.Decl(t) + (st.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NotNull ? " NOT NULL" : "");
-            string newSql = re.Replace(sql, m => m.Groups[1].Value + repl, 1);
+            EditColumn(st.SchemaObjectName.BaseIdentifier.Value, st.ColumnIdentifier.Value, m => m.Groups[1].Value + repl);
+        }
+
+        /// <summary>Rewrites one column's "name TYPE [NOT NULL]" in SQLite's stored CREATE TABLE text.</summary>
+        void EditColumn(string table, string col, System.Text.RegularExpressions.MatchEvaluator edit)
+        {
+            var sql = Sq.Scalar(Db, "SELECT sql FROM main.sqlite_master WHERE type = 'table' AND name = ? COLLATE NOCASE", table) as string
+                ?? throw new TSqlError(4902, "Cannot find the object \"" + table + "\" because it does not exist or you do not have permissions.");
+            var re = new System.Text.RegularExpressions.Regex("(\"" + System.Text.RegularExpressions.Regex.Escape(col.Replace("\"", "\"\"")) + "\"\\s+)([A-Z_]+(?:\\([^)]*\\))?)((?:\\s+NOT NULL)?)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if (!re.IsMatch(sql)) throw new TSqlError(4924, "ALTER TABLE ALTER COLUMN failed because column '" + col + "' does not exist in table '" + table + "'.");
+            string newSql = re.Replace(sql, edit, 1);
             int ver = System.Convert.ToInt32(Sq.Scalar(Db, "PRAGMA schema_version"));
             Sq.Exec(Db, "PRAGMA writable_schema=ON");
             try { Sq.Rows(Db, "UPDATE main.sqlite_master SET sql = ? WHERE type = 'table' AND name = ? COLLATE NOCASE", newSql, table); }
