@@ -77,6 +77,7 @@ namespace MELDADEX.RMSPOP.DB
             {
                 resDbList.Add(dr["Name"].ToString());
             }
+            dr.Close();
             return resDbList;
         }
 
@@ -140,6 +141,7 @@ namespace MELDADEX.RMSPOP.DB
             SqlDataReader dr = cmdSr.ExecuteReader();
             if (dr.Read())
                 primCaption = dr["Name"].ToString();
+            dr.Close();
             return primCaption;
         }
 
@@ -158,6 +160,7 @@ namespace MELDADEX.RMSPOP.DB
             SqlDataReader dr = cmdSr.ExecuteReader();
             if (dr.Read())
                 primCaption = dr["Name"].ToString();
+            dr.Close();
             return primCaption;
         }
 
@@ -174,6 +177,7 @@ namespace MELDADEX.RMSPOP.DB
             SqlDataReader dr = cmdSr.ExecuteReader();
             if (dr.Read())
                 primCaption = dr["Name"].ToString();
+            dr.Close();
             return primCaption;
         }
 
@@ -198,6 +202,7 @@ namespace MELDADEX.RMSPOP.DB
             SqlDataReader dr = cmdSr.ExecuteReader();
             if (dr.Read())
                 primCaption = dr["FileName"].ToString();
+            dr.Close();
             return primCaption;
         }
 
@@ -218,6 +223,7 @@ namespace MELDADEX.RMSPOP.DB
             SqlDataReader dr = cmdSr.ExecuteReader();
             if (dr.Read())
                 primCaption = dr["FileName"].ToString();
+            dr.Close();
             return primCaption;
         }
 
@@ -294,6 +300,8 @@ namespace MELDADEX.RMSPOP.DB
             this.cmdDataTable.CommandText = "SELECT        collation_name AS Collation, name AS DatabaseName2\r\nFROM            master.sys" +
     ".databases AS dtb\r\nWHERE        (name = @DBName)";
             this.cmdDataTable.Connection = this.cntString;
+            this.cmdDataTable.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] {
+                new System.Data.SqlClient.SqlParameter("@DBName", System.Data.SqlDbType.NVarChar, 128)});
             // 
             // cmdGetAllDatabase
             // 

@@ -51,19 +51,21 @@ namespace MELDADEX.RMSPOP.DB
         }
 
         /// <summary>
-        /// Update(DataSet) works on the table named "Table", which may hold only added and deleted
-        /// rows. No UpdateCommand is set, so a modified row makes Update throw. Deletes bind ID
-        /// from the row's original version.
+        /// Update(DataSet) works on the table named "Table": it inserts added rows, updates modified
+        /// ones and deletes deleted ones. Updates and deletes bind ID from the row's original version.
         /// </summary>
         public void InsertPhysicalInventoryEntry(SqlTransaction tran, DataSet dsInvEntry)
         {
             this.sqlInsertPhysicalInvEntry.Connection = tran.Connection;
             this.sqlInsertPhysicalInvEntry.Transaction = tran;
+            this.sqlUpdatePhysicalInvEntry.Connection = tran.Connection;
+            this.sqlUpdatePhysicalInvEntry.Transaction = tran;
             this.sqlDeletePhysicalInvEntry.Connection = tran.Connection;
             this.sqlDeletePhysicalInvEntry.Transaction = tran;
             using (SqlDataAdapter adapter = new SqlDataAdapter())
             {
                 adapter.InsertCommand = this.sqlInsertPhysicalInvEntry;
+                adapter.UpdateCommand = this.sqlUpdatePhysicalInvEntry;
                 adapter.DeleteCommand = this.sqlDeletePhysicalInvEntry;
                 adapter.Update(dsInvEntry);
             }

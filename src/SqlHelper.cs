@@ -24,6 +24,16 @@ namespace MELDADEX.RMSPOP.DB
             return command;
         }
 
+        private static T Execute<T>(SqlConnection connection, SqlTransaction transaction, CommandType commandType, string commandText, SqlParameter[] commandParameters, System.Func<SqlCommand, T> call)
+        {
+            using (SqlCommand command = CreateCommand(connection, transaction, commandType, commandText, commandParameters))
+            {
+                T result = call(command);
+                command.Parameters.Clear();
+                return result;
+            }
+        }
+
         private static T Run<T>(string connectionString, System.Func<SqlConnection, T> call)
         {
             using (SqlConnection connection = new SqlConnection(connectionString))
@@ -40,22 +50,12 @@ namespace MELDADEX.RMSPOP.DB
 
         public static object ExecuteScalar(SqlConnection connection, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
         {
-            using (SqlCommand command = CreateCommand(connection, null, commandType, commandText, commandParameters))
-            {
-                object result = command.ExecuteScalar();
-                command.Parameters.Clear();
-                return result;
-            }
+            return Execute(connection, null, commandType, commandText, commandParameters, c => c.ExecuteScalar());
         }
 
         public static object ExecuteScalar(SqlTransaction transaction, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
         {
-            using (SqlCommand command = CreateCommand(transaction.Connection, transaction, commandType, commandText, commandParameters))
-            {
-                object result = command.ExecuteScalar();
-                command.Parameters.Clear();
-                return result;
-            }
+            return Execute(transaction.Connection, transaction, commandType, commandText, commandParameters, c => c.ExecuteScalar());
         }
 
         public static int ExecuteNonQuery(string connectionString, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
@@ -65,12 +65,7 @@ namespace MELDADEX.RMSPOP.DB
 
         public static int ExecuteNonQuery(SqlConnection connection, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
         {
-            using (SqlCommand command = CreateCommand(connection, null, commandType, commandText, commandParameters))
-            {
-                int result = command.ExecuteNonQuery();
-                command.Parameters.Clear();
-                return result;
-            }
+            return Execute(connection, null, commandType, commandText, commandParameters, c => c.ExecuteNonQuery());
         }
 
         public static DataSet ExecuteDataset(string connectionString, CommandType commandType, string commandText, params SqlParameter[] commandParameters)

@@ -58,18 +58,21 @@ namespace SqlServerStandIn
             lock (createLock)
             {
                 string target = Path.Combine(folder, name + ".db");
-                string tmp = target + ".new";
-                File.Delete(tmp);
+                string tmp = target + "." + Guid.NewGuid().ToString("N") + ".new";
                 if (name.Equals("model", StringComparison.OrdinalIgnoreCase)) BuildModel(tmp);
                 else
                 {
-                    string model = Ensure("model", null);
+                    string model = Find("model");
+                    if (model != null && modelScript != null && File.Exists(modelScript) && File.GetLastWriteTimeUtc(modelScript) > File.GetLastWriteTimeUtc(model))
+                    { Drop("model"); model = null; } // the script changed since model was built
+                    model ??= Ensure("model", null);
                     using var c = Connect(model);
                     Sq.Exec(c.Handle, "VACUUM INTO '" + tmp.Replace("'", "''") + "'");
                 }
                 using (var c = Connect(tmp))
                     EngineCatalog.WriteFiles(c.Handle, files ?? EngineCatalog.DefaultFiles(folder, name));
-                File.Move(tmp, target);
+                try { File.Move(tmp, target); }
+                catch (IOException) when (File.Exists(target)) { File.Delete(tmp); } // another process made it first
             }
         }
 

@@ -119,14 +119,7 @@ namespace SqlServerStandIn
                     string n = p.Name.StartsWith("@") ? p.Name : "@" + p.Name;
                     vars[n] = new Var { Type = SqlTypes.Make(p.Type, p.Size, p.Precision, p.Scale), Value = SqlTypes.ToSqlite(p.Value, p.Type) };
                 }
-            var script = new TSql160Parser(true).Parse(new StringReader(sql), out IList<ParseError> errors) as TSqlScript;
-            if (errors.Count > 0)
-                throw new TSqlError(errors[0].Message.StartsWith("Incorrect syntax") ? 102 : 156, errors[0].Message);
-            try
-            {
-                foreach (var batch in script.Batches)
-                    foreach (var st in batch.Statements) Run(st);
-            }
+            try { RunText(sql); }
             catch (ReturnSignal) { }
             finally
             {
@@ -134,6 +127,16 @@ namespace SqlServerStandIn
                 tableVars.Clear();
                 if (TranCount > 0 && raw.sqlite3_get_autocommit(Db) != 0) TranCount = 0;
             }
+        }
+
+        /// <summary>Parses T-SQL text and runs its statements in order.</summary>
+        void RunText(string sql)
+        {
+            var script = new TSql160Parser(true).Parse(new StringReader(sql), out IList<ParseError> errors) as TSqlScript;
+            if (errors.Count > 0)
+                throw new TSqlError(errors[0].Message.StartsWith("Incorrect syntax") ? 102 : 156, errors[0].Message);
+            foreach (var batch in script.Batches)
+                foreach (var st in batch.Statements) Run(st);
         }
 
         void RunAll(IEnumerable<TSqlStatement> list) { foreach (var st in list) Run(st); }
@@ -266,7 +269,8 @@ namespace SqlServerStandIn
             string key = db.ToLowerInvariant();
             if (!attached.Contains(key))
             {
-                string path = Engine.Find(db) ?? throw new TSqlError(911, "Database '" + db + "' does not exist. Make sure that the name is entered correctly.");
+                string path = Engine.Find(db) ?? (db.Equals("master", StringComparison.OrdinalIgnoreCase) ? Engine.Ensure("master", null) : null)
+                    ?? throw new TSqlError(911, "Database '" + db + "' does not exist. Make sure that the name is entered correctly.");
                 Sq.Exec(Db, "ATTACH DATABASE '" + path.Replace("'", "''") + "' AS " + Translator.Quote(key));
                 attached.Add(key);
             }

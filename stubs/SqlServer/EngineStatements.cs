@@ -13,7 +13,7 @@ namespace SqlServerStandIn
         static string Q(string name) => Translator.Quote(name);
         static string Last(MultiPartIdentifier m) => m.Identifiers[^1].Value;
 
-        int Step(string sql, Translator tr = null)
+        int Step(string sql)
         {
             using var q = new Sq(Db, sql);
             q.Bind(Lookup);
@@ -521,7 +521,8 @@ namespace SqlServerStandIn
             {
                 string text = string.Concat(sl.Strings.Select(s => System.Convert.ToString(Eval(s, st))));
                 var saved = vars;
-                try { Execute(text, Array.Empty<ParamValue>(), sink); } finally { vars = saved; }
+                vars = new Dictionary<string, Var>(StringComparer.OrdinalIgnoreCase); // dynamic SQL sees no outer variables
+                try { RunText(text); } catch (ReturnSignal) { } finally { vars = saved; }
                 return;
             }
             string proc = (spec.ExecutableEntity as ExecutableProcedureReference)?.ProcedureReference?.ProcedureReference?.Name?.BaseIdentifier?.Value ?? "?";

@@ -172,6 +172,9 @@ namespace SqlServerStandIn
             if (schema != null && (schema.Equals("sys", StringComparison.OrdinalIgnoreCase) || schema.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase)))
             {
                 catalog = true;
+                // another database's files (master.sys.database_files): that database's own list
+                if (lower == "database_files" && db != null && !db.Equals(s.Database, StringComparison.OrdinalIgnoreCase))
+                    return Quote(s.Attach(db)) + "." + Quote("__files");
                 return Quote(schema.Equals("sys", StringComparison.OrdinalIgnoreCase) ? "sys." + lower : "INFORMATION_SCHEMA." + name.ToUpperInvariant());
             }
             if (EngineCatalog.OldCatalog.Contains(lower))
