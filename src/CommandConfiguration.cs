@@ -168,6 +168,7 @@ namespace MELDADEX.RMSPOP.DB
                             "LockOutAttempts, LockOutPeriod, ComplexityRequired, PasswordLength, NoOfUpperCase, NoOfNumeric, NoOfSpecialChar) VALUES (@PasswordExpireCheck, @ReminderPeriod, " +
                             "@PasswordWillExpire, @KeepPasswordHistory, @AccountLockedCheck, @LockOutAttempts, @LockOutPeriod, @ComplexityRequired, @PasswordLength, @NoOfUpperCase, @NoOfNumeric, @NoOfSpecialChar)";
 
+                        cmdInsertPasswordPolicy.Parameters.Clear();
                         cmdInsertPasswordPolicy.Parameters.AddWithValue("@PasswordExpireCheck", configuration.PasswordExpireCheck);
                         cmdInsertPasswordPolicy.Parameters.AddWithValue("@ReminderPeriod", configuration.ReminderPeriod);
                         cmdInsertPasswordPolicy.Parameters.AddWithValue("@PasswordWillExpire", configuration.PasswordWillExpire);
@@ -238,6 +239,7 @@ namespace MELDADEX.RMSPOP.DB
                                                                       "VALUES (@StoreName,@StoreAddress1, @StoreAddress2,@StoreCity,@StoreZip, " +
                                                                       "@StoreState,@StoreCountry,@StorePhone, @StoreFax, @StoreEmail)";
 
+                        this.cmdInsertIntoConfiguration.Parameters.Clear();
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@StoreName", configuration.StoreName);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@StoreAddress1", configuration.StoreAddress1);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@StoreAddress2", configuration.StoreAddress2);
@@ -248,6 +250,8 @@ namespace MELDADEX.RMSPOP.DB
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@StorePhone", configuration.StorePhone);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@StoreFax", configuration.StoreFax);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@StoreEmail", configuration.StoreEmail);
+
+                        rowAffect = this.cmdInsertIntoConfiguration.ExecuteNonQuery();
                     }
                 }
             }
@@ -284,7 +288,10 @@ namespace MELDADEX.RMSPOP.DB
                     if (modeAdd)
                     {
                         this.cmdInsertIntoConfiguration.CommandText = "INSERT INTO Configuration (StoreID) VALUES (@StoreID)";
+                        this.cmdInsertIntoConfiguration.Parameters.Clear();
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@StoreID", configuration.StoreID);
+
+                        rowAffect = this.cmdInsertIntoConfiguration.ExecuteNonQuery();
                     }
                 }
             }
@@ -337,8 +344,9 @@ namespace MELDADEX.RMSPOP.DB
                                                                       "LayawayDeposit, BackOrderExpirationDays," +
                                                                       "BackorderDeposit,WorkOrderDueDays,WorkOrderDeposit,QuoteExpirationDays) " +
                                                                       "VALUES (@LayawayExpirationDays,@LayawayDeposit,@BackOrderExpirationDays," +
-                                                                      "@BackorderDeposit,@WorkOrderDueDays, @WorkOrderDeposit,@QuoteExpirationDays";
+                                                                      "@BackorderDeposit,@WorkOrderDueDays, @WorkOrderDeposit,@QuoteExpirationDays)";
 
+                        this.cmdInsertIntoConfiguration.Parameters.Clear();
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@LayawayExpirationDays", configuration.LayawayExpirationDays);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@LayawayDeposit", configuration.LayawayDeposit);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@BackOrderExpirationDays", configuration.BackOrderExpirationDays);
@@ -347,6 +355,7 @@ namespace MELDADEX.RMSPOP.DB
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@WorkOrderDeposit", configuration.WorkOrderDeposit);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@QuoteExpirationDays", configuration.QuoteExpirationDays);
 
+                        rowAffect = this.cmdInsertIntoConfiguration.ExecuteNonQuery();
                     }
                 }
             }
@@ -385,7 +394,10 @@ namespace MELDADEX.RMSPOP.DB
                     if (modeAdd)
                     {
                         this.cmdInsertIntoConfiguration.CommandText = "INSERT INTO Configuration (PriceCalculationRule) VALUES (@PriceCalculationRule)";
+                        this.cmdInsertIntoConfiguration.Parameters.Clear();
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@PriceCalculationRule", configuration.PriceCalculationRule);
+
+                        rowAffect = this.cmdInsertIntoConfiguration.ExecuteNonQuery();
                     }
                 }
             }
@@ -430,9 +442,12 @@ namespace MELDADEX.RMSPOP.DB
                         this.cmdInsertIntoConfiguration.CommandText = "INSERT INTO Configuration (CostUpdateMethod,UseLandedCost,DefaultDistributionMethod) " +
                                                                       "VALUES (@CostUpdateMethod,@UseLandedCost,@DefaultDistributionMethod)";
 
+                        this.cmdInsertIntoConfiguration.Parameters.Clear();
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@CostUpdateMethod", configuration.CostUpdateMethod);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@UseLandedCost", configuration.UseLandedCost);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@DefaultDistributionMethod", configuration.DefaultDistributionMethod);
+
+                        rowAffect = this.cmdInsertIntoConfiguration.ExecuteNonQuery();
                     }
                 }
             }
@@ -480,12 +495,15 @@ namespace MELDADEX.RMSPOP.DB
                         this.cmdInsertIntoConfiguration.CommandText = "INSERT INTO Configuration (TaxSystem,TaxBasis,TaxField,ItemTaxID, VATDetailID,VATRegistrationNumber)" +
                                                                       "VALUES (@TaxSystem, @TaxBasis,@TaxField,@ItemTaxID,@VATDetailID, @VATRegistrationNumber)";
 
+                        this.cmdInsertIntoConfiguration.Parameters.Clear();
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@TaxSystem", configuration.TaxSystem);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@TaxBasis", configuration.TaxBasis);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@TaxField", configuration.TaxField);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@ItemTaxID", configuration.ItemTaxID);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@VATDetailID", configuration.VATDetailID);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@VATRegistrationNumber", configuration.VATRegistrationNumber);
+
+                        rowAffect = this.cmdInsertIntoConfiguration.ExecuteNonQuery();
                     }
                 }
             }
@@ -528,8 +546,11 @@ namespace MELDADEX.RMSPOP.DB
                         this.cmdInsertIntoConfiguration.CommandText = "INSERT INTO Configuration (defaultTenderId,VoucherExpirationDays)" +
                                                                       " VALUES (@defaultTenderId,@VoucherExpirationDays)";
 
+                        this.cmdInsertIntoConfiguration.Parameters.Clear();
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@defaultTenderId", configuration.defaultTenderId);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@VoucherExpirationDays", configuration.VoucherExpirationDays);
+
+                        rowAffect = this.cmdInsertIntoConfiguration.ExecuteNonQuery();
                     }
                 }
             }
@@ -573,10 +594,13 @@ namespace MELDADEX.RMSPOP.DB
                         this.cmdInsertIntoConfiguration.CommandText = "INSERT INTO Configuration (Options, Options2, Options3, Options4)" +
                                                                       " VALUES (@Options,@Options2,@Options3,@Options4)";
 
+                        this.cmdInsertIntoConfiguration.Parameters.Clear();
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@Options", configuration.Options);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@Options2", configuration.Options2);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@Options3", configuration.Options3);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@Options4", configuration.Options4);
+
+                        rowAffect = this.cmdInsertIntoConfiguration.ExecuteNonQuery();
                     }
                 }
             }
@@ -1138,6 +1162,7 @@ namespace MELDADEX.RMSPOP.DB
                         this.cmdInsertIntoConfiguration.CommandText = "INSERT INTO Configuration (useAutonumberConfig, NumberFormat, NextNumber) " +
                             " VALUES (@useAutonumberConfig, @NumberFormat, @NextNumber)";
 
+                        this.cmdInsertIntoConfiguration.Parameters.Clear();
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@useAutonumberConfig", configuration.useAutonumberConfig);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@NumberFormat", configuration.NumberFormat);
                         this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@NextNumber", configuration.NextNumber + ";" + configuration.IncrementNextNumberBy);

@@ -946,7 +946,9 @@ namespace MELDADEX.RMSPOP.DB
             this.sqlInsertPSProfile.Parameters["@PROCESSORTYPE"].Value = (hsPaymentFunctionalityProfile["PROCESSORTYPE"] == null ? "" : hsPaymentFunctionalityProfile["PROCESSORTYPE"]);
             if (this.sqlInsertPSProfile.Connection.State == ConnectionState.Closed)
             { this.sqlInsertPSProfile.Connection.Open(); }
-            ret = Convert.ToInt32(this.sqlInsertPSProfile.ExecuteScalar());
+            this.sqlInsertPSProfile.ExecuteNonQuery();
+            // The insert text selects nothing, so the new ID is read back in the same transaction.
+            ret = Convert.ToInt32(new SqlCommand("SELECT IDENT_CURRENT('PSEFTPROFILE')", tran.Connection, tran).ExecuteScalar());
             newID = (int)ret;
             return newID;
         }

@@ -82,8 +82,8 @@ namespace MELDADEX.RMSPOP.DB
         {
             SqlDataAdapter dataAdapter;
             DataSet ds = new DataSet();
-            sqlCmdGetPhysicalInventory.Connection = con;
-            dataAdapter = new SqlDataAdapter(sqlCmdGetPhysicalInventory);
+            cmdAllPhysicalInventoryEntry.Connection = con;
+            dataAdapter = new SqlDataAdapter(cmdAllPhysicalInventoryEntry);
             dataAdapter.Fill(ds);
             DataSet SelectPhysicalInvEntry = ds;
             return SelectPhysicalInvEntry;
@@ -192,7 +192,7 @@ namespace MELDADEX.RMSPOP.DB
             {
                 cmdSelectLastCount.Connection = tran.Connection;
                 cmdSelectLastCount.Transaction = tran;
-                DateTime date1 = DateTime.ParseExact(date + " " + time, "MM/dd/yyyy hh:mm:ss", CultureInfo.InvariantCulture);
+                DateTime date1 = DateTime.ParseExact(date + " " + time, "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                 cmdSelectLastCount.Parameters["@P1"].Value = date1;
                 dataAdapter = new SqlDataAdapter(cmdSelectLastCount);
                 dataAdapter.Fill(ds);

@@ -168,7 +168,10 @@ namespace MELDADEX.RMSPOP.DB
 
 		public int DeleteUserRoles(System.Data.SqlClient.SqlTransaction tran,int ID)
 		{
-			return 0;
+			cmdDeleteUserRoles.Connection = tran.Connection;
+			cmdDeleteUserRoles.Transaction = tran;
+			cmdDeleteUserRoles.Parameters["@ID"].Value=ID;
+			return cmdDeleteUserRoles.ExecuteNonQuery();
 		}
 
 		/// <summary>

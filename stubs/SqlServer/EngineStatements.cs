@@ -253,6 +253,9 @@ namespace SqlServerStandIn
                 if (n.Alias != null ? n.Alias.Value.Equals(name, StringComparison.OrdinalIgnoreCase) : bn.Equals(name, StringComparison.OrdinalIgnoreCase))
                     return (bn, n.Alias?.Value ?? bn);
             }
+            // A table named once in FROM is the target even under an alias (UPDATE T ... FROM T AS A JOIN ...).
+            var same = from.TableReferences.SelectMany(All).Where(n => n.SchemaObject.BaseIdentifier.Value.Equals(name, StringComparison.OrdinalIgnoreCase)).ToList();
+            if (same.Count == 1) return (same[0].SchemaObject.BaseIdentifier.Value, same[0].Alias?.Value ?? name);
             return null;
         }
 
