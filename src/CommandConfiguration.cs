@@ -103,6 +103,7 @@ namespace MELDADEX.RMSPOP.DB
                         object returnValue = Convert.ToInt32(this.cmdInsertICWConfig.ExecuteScalar());
                     }
                 }
+                saveStatus = true;
             }
             catch (Exception ex)
             {
@@ -1207,7 +1208,7 @@ namespace MELDADEX.RMSPOP.DB
                     // it too, e.g. "1002;5" rather than "1002".
                     this.cmdInsertIntoConfiguration.Parameters.AddWithValue("@NextNumber", nextNumberUpdate);
 
-                    this.cmdInsertIntoConfiguration.ExecuteNonQuery();
+                    rowAffect = this.cmdInsertIntoConfiguration.ExecuteNonQuery();
                 }
             }
             catch (Exception ex)
