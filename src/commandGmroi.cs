@@ -33,6 +33,12 @@ namespace MELDADEX.RMSPOP.DB
 		public bool IsDBCompatibleForGMROI(string connectionString)
 		{
 			bool ret = true;
+			using (var cn = new SqlConnection(connectionString))
+			{
+				cn.Open();
+				this.cmdDBCheck.Connection = cn;
+				ret = Convert.ToInt32(this.cmdDBCheck.ExecuteScalar()) == 1;
+			}
 			return ret;
 		}
 

@@ -158,7 +158,7 @@ namespace Tests
                 Assert.Equal((23m, 2m), ((decimal)s["Total"], (decimal)s["SalesTax"]));
                 Assert.Equal(23m, gl.GetTenderEntryTotalWithoutDropPayout(cn, 60, tender, store));
                 var st = gl.GetStoreConfiguration(cn).Single(x => x.StoreID == store);
-                Assert.Equal(("Harbour", TaxSystemEnum.GST, "GB1"), (st.Name, st.TaxSystem, st.VATRegistrationNumber));
+                Assert.Equal(("Harbour", TaxSystemEnum.SalesPurchaseUsageUseTax, "GB1"), (st.Name, st.TaxSystem, st.VATRegistrationNumber));
                 Assert.Equal(("EUR", ""), (gl.GetCurrencyCode(cn, 1031), gl.GetCurrencyCode(cn, 9999)));
             }
         }

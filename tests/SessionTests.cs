@@ -23,7 +23,7 @@ namespace Tests
         public void InitSession_ReadsTheStoreFromConfiguration()
         {
             db.Exec("DELETE FROM Configuration");
-            db.Exec("INSERT INTO Configuration (StoreID, StoreName, StoreCity, TaxSystem, Options, Options2, NextNumber) VALUES (7, N'Corner Shop', N'Leeds', 1, 64, 4194304, '1050;5')");
+            db.Exec("INSERT INTO Configuration (StoreID, StoreName, StoreCity, TaxSystem, Options, Options2, NextNumber) VALUES (7, N'Corner Shop', N'Leeds', 2, 64, 4194304, '1050;5')");
             var session = db.Access().Session;
             DataAccess.InitSession(session);
             recStore store = session.Store;

@@ -2,8 +2,9 @@ namespace MELDADEX.APP.Core.Shared.Contracts
 {
     public enum TaxSystemEnum
     {
-        GST = 1,
-        SalesPurchaseUsageUseTax = 2
+        SalesPurchaseUsageUseTax = 1,
+        /// <summary>Configuration.TaxSystem 2: prices include the tax, so net sales subtract SalesTax (as the GL charges do).</summary>
+        GST = 2
     }
 
     public enum ItemType
