@@ -5,6 +5,7 @@ using System.Linq;
 using MELDADEX.APP.Core.Shared.Contracts;
 using MELDADEX.RMSPOP.DB;
 using Xunit;
+using static Tests.Args;
 
 namespace Tests
 {
@@ -14,24 +15,6 @@ namespace Tests
         readonly Db db;
         public AccountingTests(Db db) { this.db = db; }
 
-        static Hashtable Ht(params object[] kv)
-        {
-            var h = new Hashtable();
-            for (int i = 0; i < kv.Length; i += 2) h[kv[i]] = kv[i + 1];
-            return h;
-        }
-
-        /// <summary>Runs a save in a transaction on its own connection, as the program does, and commits.</summary>
-        void Save(Action<SqlTransaction> save)
-        {
-            using (var cn = db.Open())
-            using (var tran = cn.BeginTransaction())
-            {
-                save(tran);
-                tran.Commit();
-            }
-        }
-
         int Insert(string sql, params object[] args) => Convert.ToInt32(db.Scalar(sql + "; SELECT SCOPE_IDENTITY()", args));
 
         internal static string[] Strings(DataTable t, string column) => t.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[column])).ToArray();
@@ -40,7 +23,7 @@ namespace Tests
         public void TenderCounts_UpdateTheRowStillHoldingTheOldAmounts_ElseInsertOne()
         {
             int id = Insert("INSERT INTO TenderTotals (StoreID, BatchNumber, TenderID, [Open]) VALUES (1, 10, 1, 5)");
-            Save(tran =>
+            db.Save(tran =>
             {
                 CommandUpdateBatch.UpdateOpeningAmount(tran, Ht("TENDERTYPE", 0, "ID", id, "OPEN", 50m, "OPENFOREIGN", 0m, "STOREID", 1,
                     "BATCHNUMBER", 10, "OLDOPEN", 5m, "OLDOPENFOREIGN", 0m, "TENDERID", 1));
@@ -59,7 +42,7 @@ namespace Tests
         public void BatchStatus_MovesOnlyFromTheOldStatus_ThenCloses()
         {
             db.Exec("INSERT INTO Batch (StoreID, BatchNumber, Status) VALUES (1, 20, 0)");
-            Save(tran =>
+            db.Save(tran =>
             {
                 CommandUpdateBatch.UpdateBatchStatusAfterEnteredOpeningAmount(tran, 100m, 0m, 2, 0, 20);
                 CommandUpdateBatch.UpdateBatchStatusAfterEnteredClosingAmount(tran, 999m, 0m, 6, 0, 20);
@@ -71,7 +54,7 @@ namespace Tests
             Assert.IsType<DateTime>(b["LastUpdated"]);
             Assert.Equal(DBNull.Value, b["ClosingTime"]);
 
-            Save(tran => CommandUpdateBatch.UpdateBatchStatus(tran, 20));
+            db.Save(tran => CommandUpdateBatch.UpdateBatchStatus(tran, 20));
             b = db.Table("SELECT Status, ClosingTime FROM Batch WHERE BatchNumber = 20").Rows[0];
             Assert.Equal(5, (int)b["Status"]);
             Assert.IsType<DateTime>(b["ClosingTime"]);
@@ -82,7 +65,7 @@ namespace Tests
         {
             int ntt = 0, journal = 0;
             var time = new DateTime(2024, 3, 5, 9, 30, 0);
-            Save(tran =>
+            db.Save(tran =>
             {
                 ntt = CommandUpdateBatch.CreateNonTenderedTranEntry(tran, Ht("STOREID", 1, "BATCHNUMBER", 30, "TIME", time, "CASHIERID", 7,
                     "TRANTYPE", 3, "COMMENT", "float", "REASONCODEID", 2));

@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using MELDADEX.RMSPOP.DB;
 using Xunit;
+using static Tests.Args;
 
 namespace Tests
 {
@@ -11,13 +12,6 @@ namespace Tests
     {
         readonly Db db;
         public CustomerTests(Db db) { this.db = db; }
-
-        static Hashtable Ht(params object[] kv)
-        {
-            var h = new Hashtable();
-            for (int i = 0; i < kv.Length; i += 2) h[kv[i]] = kv[i + 1];
-            return h;
-        }
 
         /// <summary>The keys the customer form fills; the NVarChar ones left out go in as ''.</summary>
         static Hashtable Cust(string number, params object[] kv)
@@ -38,18 +32,6 @@ namespace Tests
                 h[k] = 0;
             for (int i = 0; i < kv.Length; i += 2) h[kv[i]] = kv[i + 1];
             return h;
-        }
-
-        /// <summary>Runs a save in a transaction on its own connection, as the program does, and commits.</summary>
-        T Save<T>(Func<SqlTransaction, T> save)
-        {
-            using (var cn = db.Open())
-            using (var tran = cn.BeginTransaction())
-            {
-                T result = save(tran);
-                tran.Commit();
-                return result;
-            }
         }
 
         int NewCustomer(string number, string extraColumns = "", string extraValues = "") =>
@@ -86,11 +68,11 @@ namespace Tests
             var cc = db.Access().DO.CommandCustomer;
             var flags = Ht("TaxExempt", true, "Employee", true, "LimitPurchase", false, "GlobalCustomer", false, "PriceLevel", (short)3,
                 "CurrentDiscount", 5f, "TaxNumber", "T-9", "SalesRepID", 4, "CashierID", 2, "DefaultShippingServiceID", 6);
-            int id = Save(t => cc.InsertCustomer(t, flags));
+            int id = db.Save(t => cc.InsertCustomer(t, flags));
             flags["ID"] = id;
             flags["PriceLevel"] = (short)1;
-            Assert.Equal(1, Save(t => cc.UpdateCustomer(t, flags)));
-            Assert.Equal(1, Save(t => cc.UpdateCustomerPrimaryShipToID(t, id, 9)));
+            Assert.Equal(1, db.Save(t => cc.UpdateCustomer(t, flags)));
+            Assert.Equal(1, db.Save(t => cc.UpdateCustomerPrimaryShipToID(t, id, 9)));
             using (var cn = db.Open())
             {
                 DataRow row = Row(cc.SelectCustomer(cn, id));
@@ -123,7 +105,7 @@ namespace Tests
             var cc = db.Access().DO.CommandCustomer;
             int id = NewCustomer("DEL1");
             db.Exec("INSERT INTO CustomerExt (CustomerId) VALUES (@c)", "@c", id);
-            Assert.Equal((1, 1), Save(t => (cc.DeleteCustomerExt(t, id), cc.DeleteCustomer(t, id))));
+            Assert.Equal((1, 1), db.Save(t => (cc.DeleteCustomerExt(t, id), cc.DeleteCustomer(t, id))));
             Assert.Equal(0, Convert.ToInt32(db.Scalar("SELECT (SELECT COUNT(*) FROM Customer WHERE ID = @c) + (SELECT COUNT(*) FROM CustomerExt WHERE CustomerId = @c)", "@c", id)));
         }
 
@@ -134,7 +116,7 @@ namespace Tests
             string[] tables = { "RHL_CustomerGroupEntry", "COUPON", "RHL_PointsHistory", "RHL_PointsTotal", "RHL_LoyaltyBatch", "RHL_LoyaltyReports", "CustomerAlias", "AccountingAccounts" };
             foreach (string t in tables) db.Exec($"INSERT INTO {t} (AccountNumber) VALUES ('REN1'), ('KEEP1')");
             db.Exec("INSERT INTO AR_Account (Number) VALUES ('REN1')");
-            Save(t => { cc.UpdateAccouontNumberOfLinkedEntities(t, "REN1", "RENAMED123"); return 0; });
+            db.Save(t => { cc.UpdateAccouontNumberOfLinkedEntities(t, "REN1", "RENAMED123"); return 0; });
             foreach (string t in tables.Take(7))
                 Assert.Equal(1, Convert.ToInt32(db.Scalar($"SELECT COUNT(*) FROM {t} WHERE AccountNumber = 'RENAMED123'")));
             Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM AccountingAccounts WHERE AccountNumber = 'RENAMED'")));
@@ -147,7 +129,7 @@ namespace Tests
         {
             var cc = db.Access().DO.CommandCustomer;
             int a = NewCustomer("REP1", ", SalesRepID", ", 55"), b = NewCustomer("REP2", ", SalesRepID", ", 55"), c = NewCustomer("REP3", ", SalesRepID", ", 56");
-            Assert.Equal(2, Save(t => cc.RemoveCustomerSalesRep(t, 55)));
+            Assert.Equal(2, db.Save(t => cc.RemoveCustomerSalesRep(t, 55)));
             DataTable rows = db.Table("SELECT ID, SalesRepID, LastUpdated FROM Customer WHERE ID IN (@a, @b, @c) ORDER BY ID", "@a", a, "@b", b, "@c", c);
             Assert.Equal(new[] { 0, 0, 56 }, rows.Rows.Cast<DataRow>().Select(r => (int)r["SalesRepID"]));
             Assert.IsType<DateTime>(rows.Rows[0]["LastUpdated"]);
@@ -159,8 +141,8 @@ namespace Tests
         {
             var cc = db.Access().DO.CommandCustomer;
             if (Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM Configuration")) == 0) db.Exec("INSERT INTO Configuration (StoreName) VALUES ('Shop')");
-            Save(t => { cc.UpdateConfigurationNextAutoNumber(t, 1051); return 0; });
-            Assert.Equal(1051, Save(t => cc.GetNextAutoAccountNumber(t)));
+            db.Save(t => { cc.UpdateConfigurationNextAutoNumber(t, 1051); return 0; });
+            Assert.Equal(1051, db.Save(t => cc.GetNextAutoAccountNumber(t)));
             NewCustomer("999998"); NewCustomer("1000000"); NewCustomer("9999999X");
             using (var cn = db.Open())
             using (var tran = cn.BeginTransaction())
@@ -174,13 +156,13 @@ namespace Tests
         public void ARAccount_IsInsertedFoundUpdated_AndItsBillingInfoAndGroupRead()
         {
             var cc = db.Access().DO.CommandCustomer;
-            int id = Save(t => cc.InsertAccountDetails(t, Acct("AR100", "Email", "ann@x.example", "CreditLimit", 250m, "CustomNumber1", 3, "PictureName", "logo.jpg")));
+            int id = db.Save(t => cc.InsertAccountDetails(t, Acct("AR100", "Email", "ann@x.example", "CreditLimit", 250m, "CustomNumber1", 3, "PictureName", "logo.jpg")));
             using (var cn = db.Open()) Assert.Equal(id, (int)Row(cc.SelectARAccountID(cn, "AR100"))["ID"]);
             DataRow row = db.Table("SELECT * FROM AR_Account WHERE ID = @i", "@i", id).Rows[0];
             Assert.Equal(("ann@x.example", "ann@x.example", 250m, 3, "logo.jpg"),
                 ((string)row["EMail"], (string)row["StatementAddress"], (decimal)row["CreditLimit"], (int)row["CustomCode1"], System.Text.Encoding.Default.GetString((byte[])row["Picture"])));
-            Assert.Equal(1, Save(t => cc.UpdateAccountDetails(t, Acct("AR101", "StatementAddress", "box 9", "GroupID", 2), id)));
-            Assert.Equal(1, Save(t => cc.UpdateAR_BillingInfo(t, Ht("Name", "Lee Ltd", "City", "Hull", "Address", "1 Dock"), id)));
+            Assert.Equal(1, db.Save(t => cc.UpdateAccountDetails(t, Acct("AR101", "StatementAddress", "box 9", "GroupID", 2), id)));
+            Assert.Equal(1, db.Save(t => cc.UpdateAR_BillingInfo(t, Ht("Name", "Lee Ltd", "City", "Hull", "Address", "1 Dock"), id)));
             row = db.Table("SELECT * FROM AR_Account WHERE ID = @i", "@i", id).Rows[0];
             Assert.Equal(("AR101", "box 9", 2, "Lee Ltd", "Hull", "1 Dock", ""),
                 ((string)row["Number"], (string)row["StatementAddress"], (int)row["GroupID"], (string)row["Name"], (string)row["City"], (string)row["Address1"], (string)row["EMail"]));
@@ -196,7 +178,7 @@ namespace Tests
         public void AccountLink_IsInsertedReadRepointedAndDeleted()
         {
             var cc = db.Access().DO.CommandCustomer;
-            Save(t => cc.InsertAccountLinkDetails(t, 701, 81));
+            db.Save(t => cc.InsertAccountLinkDetails(t, 701, 81));
             using (var cn = db.Open())
             {
                 Assert.Equal(81, cc.SelectAccountLink_CustID(cn, 701));
@@ -204,13 +186,13 @@ namespace Tests
                 Assert.Equal(701, (int)Row(cc.SelectAccountLink_AccID(cn, 81))["LinkID"]);
                 Assert.Equal((byte)1, (byte)Row(cc.SelectAccountLinkEntry_AgainstCustID(cn, 701))["LinkType"]);
             }
-            Assert.Equal(1, Save(t => cc.UpdateAccountLink_AccID(t, 701, 82)));
+            Assert.Equal(1, db.Save(t => cc.UpdateAccountLink_AccID(t, 701, 82)));
             using (var cn = db.Open())
             {
                 Assert.Equal(0, cc.SelectAccountLink_AccID(cn, 81).Tables[0].Rows.Count);
                 Assert.Equal(82, cc.SelectAccountLink_CustID(cn, 701));
             }
-            Assert.Equal(1, Save(t => cc.DeleteAR_AccountLink(t, 701)));
+            Assert.Equal(1, db.Save(t => cc.DeleteAR_AccountLink(t, 701)));
             Assert.Equal(0, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM AR_AccountLink WHERE LinkID = 701")));
         }
 
@@ -219,10 +201,10 @@ namespace Tests
         {
             var cc = db.Access().DO.CommandCustomer;
             NewCustomer("AL1");
-            int id = Save(t => cc.InsertCustomerAliasDetails(t, Ht("AccountNumber", "AL1", "AccountAlias", "JSMITH")));
-            int other = Save(t => cc.InsertCustomerAliasDetails(t, Ht("AccountNumber", "AL1", "AccountAlias", "JOHNNY")));
+            int id = db.Save(t => cc.InsertCustomerAliasDetails(t, Ht("AccountNumber", "AL1", "AccountAlias", "JSMITH")));
+            int other = db.Save(t => cc.InsertCustomerAliasDetails(t, Ht("AccountNumber", "AL1", "AccountAlias", "JOHNNY")));
             db.Exec("INSERT INTO CustomerAlias (AccountNumber, AccountAlias) VALUES ('NOSUCH', 'ORPHANSMY')");
-            Assert.Equal(1, Save(t => cc.UpdateCustomerAliasDetails(t, Ht("ID", id, "AccountAlias", "JSMYTHE"))));
+            Assert.Equal(1, db.Save(t => cc.UpdateCustomerAliasDetails(t, Ht("ID", id, "AccountAlias", "JSMYTHE"))));
             using (var cn = db.Open())
             {
                 Assert.Equal(new[] { "JSMYTHE", "JOHNNY" }, cc.selectCustomerAlias(cn, "AL1").Rows.Cast<DataRow>().OrderBy(r => (int)r["ID"]).Select(r => (string)r["AccountAlias"]));
@@ -232,7 +214,7 @@ namespace Tests
             }
             using (var cn = new SqlConnection(db.ConnectionString)) Assert.True(cc.IsDuplicateAlias(cn, "jsmythe", other));
             using (var cn = new SqlConnection(db.ConnectionString)) Assert.False(cc.IsDuplicateAlias(cn, "JSMYTHE", id));
-            Assert.Equal((1, 1), Save(t => (cc.DeleteCustomerAlias(t, id), cc.DeleteCustomerAliasByAccNumber(t, "AL1"))));
+            Assert.Equal((1, 1), db.Save(t => (cc.DeleteCustomerAlias(t, id), cc.DeleteCustomerAliasByAccNumber(t, "AL1"))));
             Assert.Equal(0, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM CustomerAlias WHERE AccountNumber = 'AL1'")));
         }
 
@@ -283,8 +265,8 @@ namespace Tests
             var sa = db.Access().DO.CommandShippingAddress;
             int cust = NewCustomer("SHIP1");
             var home = Ht("CustomerID", cust, "Name", "Home", "Address", "1 Main St", "City", "Leeds", "State", "WY", "Zip", "LS1", "Country", "UK");
-            int a = Save(t => sa.InsertShippingAddress(t, home));
-            int b = Save(t => sa.InsertShippingAddress(t, Ht("CustomerID", cust, "Name", "Work", "City", "York")));
+            int a = db.Save(t => sa.InsertShippingAddress(t, home));
+            int b = db.Save(t => sa.InsertShippingAddress(t, Ht("CustomerID", cust, "Name", "Work", "City", "York")));
             db.Exec("UPDATE Customer SET PrimaryShipToID = @b WHERE ID = @c", "@b", b, "@c", cust);
             using (var cn = db.Open())
             {
@@ -297,13 +279,13 @@ namespace Tests
             }
             home["ID"] = a;
             home["City"] = "Hull";
-            Assert.Equal(1, Save(t => sa.UpdateShippingAddress(t, home)));
+            Assert.Equal(1, db.Save(t => sa.UpdateShippingAddress(t, home)));
             using (var cn = db.Open())
             {
                 DataRow row = Row(sa.SelectShippingAddress(cn, a));
                 Assert.Equal(("Hull", cust, DateTime.Today), ((string)row["City"], (int)row["CustomerID"], (DateTime)row["LastUpdated"]));
             }
-            Assert.Equal((1, 1), Save(t => (sa.DeleteShippingAddress(t, a), sa.DeleteShippingAddByCustID(t, cust))));
+            Assert.Equal((1, 1), db.Save(t => (sa.DeleteShippingAddress(t, a), sa.DeleteShippingAddByCustID(t, cust))));
             Assert.Equal(0, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM ShipTo WHERE CustomerID = @c", "@c", cust)));
         }
 
@@ -313,13 +295,13 @@ namespace Tests
             var sc = db.Access().DO.CommandShippingCarrier;
             var when = new DateTime(2024, 1, 2);
             var carrier = Ht("Name", "Parcel Co", "URL", "http://p.example", "TrackingURL", "", "ShippingURL", "", "LastUpdated", when);
-            int id = Save(t => sc.InsertShippingCarrier(t, carrier));
+            int id = db.Save(t => sc.InsertShippingCarrier(t, carrier));
             carrier["ID"] = id;
             carrier["Name"] = "Parcel Ltd";
-            Assert.Equal(1, Save(t => sc.UpdateShippingCarrier(t, carrier)));
+            Assert.Equal(1, db.Save(t => sc.UpdateShippingCarrier(t, carrier)));
             var service = Ht("CarrierID", id, "Name", "Next day", "ChargeByWeight", true, "Interpolate", false, "Value1", 1.5, "Charge1", 4.95m, "LastUpdated", when);
-            Assert.Equal(1, Save(t => sc.InsertShippingService(t, service)));
-            Assert.Equal(1, Save(t => sc.InsertShippingService(t, Ht("CarrierID", id, "Name", "Economy", "ChargeByWeight", false, "Interpolate", false, "LastUpdated", when))));
+            Assert.Equal(1, db.Save(t => sc.InsertShippingService(t, service)));
+            Assert.Equal(1, db.Save(t => sc.InsertShippingService(t, Ht("CarrierID", id, "Name", "Economy", "ChargeByWeight", false, "Interpolate", false, "LastUpdated", when))));
             DataRow[] services;
             using (var cn = db.Open())
             {
@@ -330,9 +312,9 @@ namespace Tests
                 (double)services[0]["Value1"], (decimal)services[0]["Charge1"], (double)services[0]["Value2"], (decimal)services[0]["Charge15"]));
             service["ID"] = services[0]["ID"];
             service["Charge1"] = 5.95m;
-            Assert.Equal(1, Save(t => sc.UpdateShippingService(t, service)));
+            Assert.Equal(1, db.Save(t => sc.UpdateShippingService(t, service)));
             Assert.Equal(5.95m, Convert.ToDecimal(db.Scalar("SELECT Charge1 FROM ShippingService WHERE ID = @i", "@i", service["ID"])));
-            Assert.Equal((1, 1, 1), Save(t => (sc.DeleteShippingService(t, (int)service["ID"]), sc.DeleteAllAhippingService(t, id), sc.DeleteShippingCarrier(t, id))));
+            Assert.Equal((1, 1, 1), db.Save(t => (sc.DeleteShippingService(t, (int)service["ID"]), sc.DeleteAllAhippingService(t, id), sc.DeleteShippingCarrier(t, id))));
             Assert.Equal(0, Convert.ToInt32(db.Scalar("SELECT (SELECT COUNT(*) FROM ShippingService WHERE CarrierID = @i) + (SELECT COUNT(*) FROM ShippingCarrier WHERE ID = @i)", "@i", id)));
         }
 
@@ -342,16 +324,16 @@ namespace Tests
             var sr = db.Access().DO.CommandSalesRep;
             var rep = Ht("HQID", 0, "LastUpdated", DateTime.Today, "Number", "R7", "StoreID", 1, "Name", "Sam", "PercentOfSale", 2.5f,
                 "PercentOfProfit", 0f, "FixedRate", 10m, "EmailAddress", "sam@x.example", "Telephone", "555");
-            int id = Save(t => sr.InsertSalesRep(t, rep));
+            int id = db.Save(t => sr.InsertSalesRep(t, rep));
             rep["ID"] = id;
             rep["PercentOfSale"] = 3f;
-            Assert.Equal(1, Save(t => sr.UpdateSalesRep(t, rep)));
+            Assert.Equal(1, db.Save(t => sr.UpdateSalesRep(t, rep)));
             using (var cn = db.Open())
             {
                 DataRow row = Row(sr.SelectSalesRep(cn, id));
                 Assert.Equal(("R7", "Sam", 3f, 10m), ((string)row["Number"], (string)row["Name"], (float)row["PercentOfSale"], (decimal)row["FixedRate"]));
             }
-            Assert.Equal(1, Save(t => sr.DeleteSalesRep(t, id)));
+            Assert.Equal(1, db.Save(t => sr.DeleteSalesRep(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(sr.SelectSalesRep(cn, id)));
         }
 
@@ -365,17 +347,17 @@ namespace Tests
                 DataRow row = Row(at.SelectAccountType(cn, id));
                 Assert.Equal(("NET30", 18.5), ((string)row["Code"], (double)row["AnnualInterestRate"]));
             }
-            Assert.Equal(1, Save(t => at.DeleteAccountType(t, id)));
-            Assert.Equal(0, Save(t => at.DeleteAccountType(t, id)));
+            Assert.Equal(1, db.Save(t => at.DeleteAccountType(t, id)));
+            Assert.Equal(0, db.Save(t => at.DeleteAccountType(t, id)));
         }
 
         [Fact]
         public void Check_IsSavedLoadedChangedCheckedForDuplicatesAndDeleted()
         {
             var ch = db.Access().DO.CommandChecks;
-            int id = Save(t => ch.InsertCheck(t, Ht("LookupCode", "CHK1", "AccountName", "Bank A", "StatusCode", 1)));
-            int other = Save(t => ch.InsertCheck(t, Ht("LookupCode", "CHK2", "AccountName", "Bank B", "StatusCode", 0)));
-            Assert.Equal(1, Save(t => ch.UpdateCheck(t, Ht("ID", id, "LookupCode", "CHK1", "AccountName", "Bank C", "StatusCode", 2))));
+            int id = db.Save(t => ch.InsertCheck(t, Ht("LookupCode", "CHK1", "AccountName", "Bank A", "StatusCode", 1)));
+            int other = db.Save(t => ch.InsertCheck(t, Ht("LookupCode", "CHK2", "AccountName", "Bank B", "StatusCode", 0)));
+            Assert.Equal(1, db.Save(t => ch.UpdateCheck(t, Ht("ID", id, "LookupCode", "CHK1", "AccountName", "Bank C", "StatusCode", 2))));
             using (var cn = db.Open())
             {
                 DataRow row = Row(ch.SelectChecks(cn, id));
@@ -383,7 +365,7 @@ namespace Tests
                 Assert.True(ch.DuplicateAccNo(cn, other, "chk1"));
                 Assert.False(ch.DuplicateAccNo(cn, id, "CHK1"));
             }
-            Assert.Equal(1, Save(t => ch.DeleteCheck(t, id)));
+            Assert.Equal(1, db.Save(t => ch.DeleteCheck(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(ch.SelectChecks(cn, id)));
         }
 
@@ -399,9 +381,9 @@ namespace Tests
         public void PurchaseLimit_IsSavedLoadedChangedCheckedForDuplicatesAndDeleted()
         {
             var pl = db.Access().DO.CommandPurchaseLimit;
-            int id = Save(t => pl.InserPurchaseLimit(t, Limit("WK1")));
-            int other = Save(t => pl.InserPurchaseLimit(t, Limit("WK2")));
-            Assert.Equal(1, Save(t => pl.UpdatePurchaseLimit(t, Limit("WK1", "ID", id, "LimitValue", 75.5m, "LimitPeriod", (short)2))));
+            int id = db.Save(t => pl.InserPurchaseLimit(t, Limit("WK1")));
+            int other = db.Save(t => pl.InserPurchaseLimit(t, Limit("WK2")));
+            Assert.Equal(1, db.Save(t => pl.UpdatePurchaseLimit(t, Limit("WK1", "ID", id, "LimitValue", 75.5m, "LimitPeriod", (short)2))));
             using (var cn = db.Open())
             {
                 DataRow row = Row(pl.SelectPurchase(cn, id));
@@ -411,7 +393,7 @@ namespace Tests
                 db.Exec("UPDATE RR1042_PurchaseLimit SET Deleted = 1 WHERE ID = @i", "@i", id);
                 Assert.False(pl.SelectDuplicateCode(cn, other, "WK1"));
             }
-            Assert.Equal((1, 1), Save(t => (pl.DeletePurchase(t, id), pl.PLDeleted(t, other))));
+            Assert.Equal((1, 1), db.Save(t => (pl.DeletePurchase(t, id), pl.PLDeleted(t, other))));
             using (var cn = db.Open()) Assert.Null(Row(pl.SelectPurchase(cn, id)));
         }
 
@@ -419,19 +401,19 @@ namespace Tests
         public void PurchaseLimitHolders_CustomersEmployeesAndAccountTypes_AreLinkedListedAndRemoved()
         {
             var pl = db.Access().DO.CommandPurchaseLimit;
-            int plid = Save(t => pl.InserPurchaseLimit(t, Limit("HOLD")));
-            int byType = Save(t => pl.InserPurchaseLimit(t, Limit("HOLDTYPE", "LimitHolderType", (short)3)));
+            int plid = db.Save(t => pl.InserPurchaseLimit(t, Limit("HOLD")));
+            int byType = db.Save(t => pl.InserPurchaseLimit(t, Limit("HOLDTYPE", "LimitHolderType", (short)3)));
             int ann = NewCustomer("PL-ANN"), bob = NewCustomer("PL-BOB", ", Employee", ", 1");
             int type = Convert.ToInt32(db.Scalar("INSERT INTO AccountType (Code, Description) VALUES ('PLT', N'Staff'); SELECT SCOPE_IDENTITY()"));
-            Save(t => pl.InsertCustomer(t, plid, bob) + pl.InsertCustomer(t, plid, ann) + pl.InsertCustomer(t, byType, type));
-            Assert.Equal((1, 0), Save(t => (pl.UpdateCustomer(t, plid, ann), pl.UpdateCustomer(t, byType, ann))));
+            db.Save(t => pl.InsertCustomer(t, plid, bob) + pl.InsertCustomer(t, plid, ann) + pl.InsertCustomer(t, byType, type));
+            Assert.Equal((1, 0), db.Save(t => (pl.UpdateCustomer(t, plid, ann), pl.UpdateCustomer(t, byType, ann))));
             using (var cn = db.Open())
             {
                 Assert.Equal(new[] { "PL-ANN", "PL-BOB" }, pl.SelectCustomer(cn, plid).Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["AccountNumber"]));
                 Assert.Equal(new[] { "PL-BOB" }, pl.SelectEmployee(cn, plid).Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["AccountNumber"]));
                 Assert.Equal("PLT", Row(pl.SelectLimitAccountType(cn, byType))["Code"]);
             }
-            Assert.Equal((1, 1), Save(t => (pl.DeleteCustomers(t, plid, ann), pl.PLHolderDeleted(t, plid))));
+            Assert.Equal((1, 1), db.Save(t => (pl.DeleteCustomers(t, plid, ann), pl.PLHolderDeleted(t, plid))));
             Assert.Equal(0, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM RR1042_PurchaseLimitHolder WHERE PLID = @p", "@p", plid)));
         }
 
@@ -439,19 +421,19 @@ namespace Tests
         public void PurchaseLimitBase_DepartmentsCategoriesAndItems_CarryTheirPoints()
         {
             var pl = db.Access().DO.CommandPurchaseLimit;
-            int byDept = Save(t => pl.InserPurchaseLimit(t, Limit("BYDEPT"))), byCat = Save(t => pl.InserPurchaseLimit(t, Limit("BYCAT"))), byItem = Save(t => pl.InserPurchaseLimit(t, Limit("BYITEM")));
+            int byDept = db.Save(t => pl.InserPurchaseLimit(t, Limit("BYDEPT"))), byCat = db.Save(t => pl.InserPurchaseLimit(t, Limit("BYCAT"))), byItem = db.Save(t => pl.InserPurchaseLimit(t, Limit("BYITEM")));
             int dept = Convert.ToInt32(db.Scalar("INSERT INTO Department (code, Name) VALUES ('PLE', N'Eggs'), ('PLD', N'Drinks'); SELECT SCOPE_IDENTITY()"));
             int cat = Convert.ToInt32(db.Scalar("INSERT INTO Category (Code, Name) VALUES ('PLC', N'Juice'); SELECT SCOPE_IDENTITY()"));
             int item = Convert.ToInt32(db.Scalar("INSERT INTO Item (ItemLookupCode, Description) VALUES ('PLI', N'Apple juice'); SELECT SCOPE_IDENTITY()"));
-            Save(t => pl.InsertLimitBase(t, byDept, dept, 1.5) + pl.InsertLimitBase(t, byDept, dept - 1, 1) + pl.InsertLimitBase(t, byCat, cat, 2) + pl.InsertLimitBase(t, byItem, item, 3));
-            Assert.Equal(1, Save(t => pl.UpdateLimitBase(t, byItem, item, 4.25)));
+            db.Save(t => pl.InsertLimitBase(t, byDept, dept, 1.5) + pl.InsertLimitBase(t, byDept, dept - 1, 1) + pl.InsertLimitBase(t, byCat, cat, 2) + pl.InsertLimitBase(t, byItem, item, 3));
+            Assert.Equal(1, db.Save(t => pl.UpdateLimitBase(t, byItem, item, 4.25)));
             using (var cn = db.Open())
             {
                 Assert.Equal(new[] { ("PLD", 1.5m), ("PLE", 1m) }, pl.SelectDepartment(cn, byDept).Tables[0].Rows.Cast<DataRow>().Select(r => ((string)r["code"], (decimal)r["LimitPoints"])));
                 Assert.Equal(2m, (decimal)Row(pl.SelectCategory(cn, byCat))["LimitPoints"]);
                 Assert.Equal(("PLI", 4.25m), ((string)Row(pl.SelectItem(cn, byItem))["ItemLookupCode"], (decimal)Row(pl.SelectItem(cn, byItem))["LimitPoints"]));
             }
-            Assert.Equal((1, 1), Save(t => (pl.DeleteLimitBase(t, byDept, dept), pl.PLEntryDeleted(t, byDept))));
+            Assert.Equal((1, 1), db.Save(t => (pl.DeleteLimitBase(t, byDept, dept), pl.PLEntryDeleted(t, byDept))));
             Assert.Equal(0, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM RR1042_PurchaseLimitEntry WHERE PLID = @p", "@p", byDept)));
         }
 

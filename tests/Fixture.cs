@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 using MELDADEX.APP.Core.Shared;
@@ -63,6 +64,20 @@ namespace Tests
             using (var cn = Open()) return Command(cn, sql, args).ExecuteNonQuery();
         }
 
+        /// <summary>Runs a save in a transaction on its own connection, as the program does, and commits.</summary>
+        public T Save<T>(Func<SqlTransaction, T> save)
+        {
+            using (var cn = Open())
+            using (var tran = cn.BeginTransaction())
+            {
+                T result = save(tran);
+                tran.Commit();
+                return result;
+            }
+        }
+
+        public void Save(Action<SqlTransaction> save) => Save(t => { save(t); return 0; });
+
         public object Scalar(string sql, params object[] args)
         {
             using (var cn = Open()) return Command(cn, sql, args).ExecuteScalar();
@@ -73,6 +88,25 @@ namespace Tests
             var table = new DataTable();
             using (var cn = Open()) new SqlDataAdapter(Command(cn, sql, args)).Fill(table);
             return table;
+        }
+    }
+
+    /// <summary>The Hashtables that the save methods take.</summary>
+    public static class Args
+    {
+        /// <summary>Key, value pairs.</summary>
+        public static Hashtable Ht(params object[] kv)
+        {
+            var h = new Hashtable();
+            for (int i = 0; i < kv.Length; i += 2) h[kv[i]] = kv[i + 1];
+            return h;
+        }
+
+        /// <summary>Gives each of the keys not in h yet the same value.</summary>
+        public static Hashtable Rest(Hashtable h, string keys, object value)
+        {
+            foreach (string k in keys.Split(' ')) if (!h.ContainsKey(k)) h[k] = value;
+            return h;
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using MELDADEX.APP.Core.Shared.Contracts;
 using MELDADEX.RMSPOP.DB;
 using Xunit;
+using static Tests.Args;
 
 namespace Tests
 {
@@ -12,25 +13,6 @@ namespace Tests
     {
         readonly Db db;
         public InventoryTests(Db db) { this.db = db; }
-
-        static Hashtable Ht(params object[] kv)
-        {
-            var h = new Hashtable();
-            for (int i = 0; i < kv.Length; i += 2) h[kv[i]] = kv[i + 1];
-            return h;
-        }
-
-        /// <summary>Runs a save in a transaction on its own connection, as the program does, and commits.</summary>
-        T Save<T>(Func<SqlTransaction, T> save)
-        {
-            using (var cn = db.Open())
-            using (var tran = cn.BeginTransaction())
-            {
-                T result = save(tran);
-                tran.Commit();
-                return result;
-            }
-        }
 
         int Insert(string sql, params object[] args) => Convert.ToInt32(db.Scalar(sql + " SELECT SCOPE_IDENTITY()", args));
 
@@ -52,8 +34,8 @@ namespace Tests
         public void PhysicalInventory_IsInsertedFoundByCodeCheckedUpdatedAndDeleted()
         {
             var pi = db.Access().DO.CommandPhysicalInventory;
-            int id = Save(t => pi.InsertPhysicalInventory(t, Count("PI-100")));
-            Assert.Equal(1, Save(t => pi.UpdatePhysicalInventory(t, Count("PI-101", "ID", id, "Status", 1, "Description", "Back room",
+            int id = db.Save(t => pi.InsertPhysicalInventory(t, Count("PI-100")));
+            Assert.Equal(1, db.Save(t => pi.UpdatePhysicalInventory(t, Count("PI-101", "ID", id, "Status", 1, "Description", "Back room",
                 "LastRefresh", new DateTime(2024, 3, 2, 9, 0, 0)))));
             using (var cn = db.Open())
             {
@@ -64,9 +46,9 @@ namespace Tests
                 Assert.True(pi.selectDuplicateCode(cn, 0, "pi-101"));
                 Assert.False(pi.selectDuplicateCode(cn, id, "PI-101"));
             }
-            Assert.Equal(id, Save(t => (int)Row(pi.SelectPhysicalInvMaxCode(t))["MaxID"]));
-            Assert.Equal(0, Save(t => pi.UpdatePhysicalInventory(t, Count("PI-101", "ID", id, "StoreID", 2))));
-            Assert.Equal(1, Save(t => pi.DeletePhysicalInv(t, id)));
+            Assert.Equal(id, db.Save(t => (int)Row(pi.SelectPhysicalInvMaxCode(t))["MaxID"]));
+            Assert.Equal(0, db.Save(t => pi.UpdatePhysicalInventory(t, Count("PI-101", "ID", id, "StoreID", 2))));
+            Assert.Equal(1, db.Save(t => pi.DeletePhysicalInv(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(pi.SelectPhysicalInventory(cn, id)));
         }
 
@@ -93,15 +75,15 @@ namespace Tests
             var off = db.Access().DO.CommandOfflineInv;
             int item = NewItem("OFF-1");
             var date = new DateTime(2024, 4, 5, 10, 30, 0);
-            int id = Save(t => off.InsertOfflineInv(t, Ht("StoreID", 1, "ItemID", item, "DetailID", 0, "ReasonCodeID", 3, "Quantity", 2.5,
+            int id = db.Save(t => off.InsertOfflineInv(t, Ht("StoreID", 1, "ItemID", item, "DetailID", 0, "ReasonCodeID", 3, "Quantity", 2.5,
                 "Comment", "damaged", "PurchaseOrderID", 0, "Date", date)));
-            Assert.Equal(1, Save(t => off.UpdatePurchaseOrderID(t, id, 44)));
+            Assert.Equal(1, db.Save(t => off.UpdatePurchaseOrderID(t, id, 44)));
             using (var cn = db.Open())
             {
                 DataRow row = Row(off.SelectOfflineInv(cn, id));
                 Assert.Equal((item, 3, 2.5, "damaged", 44, date), ((int)row["ItemID"], (int)row["ReasonCodeID"], (double)row["Quantity"], (string)row["Comment"], (int)row["PurchaseOrderID"], (DateTime)row["Date"]));
             }
-            Assert.Equal(1, Save(t => off.DeleteInventoryOffline(t, id)));
+            Assert.Equal(1, db.Save(t => off.DeleteInventoryOffline(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(off.SelectOfflineInv(cn, id)));
         }
 
@@ -115,7 +97,7 @@ namespace Tests
             Insert("INSERT INTO Serial (ItemID, SerialNumber, Status) VALUES (@i, 'A3', 1)", "@i", item);
             int red = NewItem("MX-RED"), blue = NewItem("MX-BLUE");
             Insert("INSERT INTO ItemClassComponent (ItemClassID, ItemID, Detail1) VALUES (9, @r, N'Red'), (9, @b, N'Blue'), (10, @i, N'X')", "@r", red, "@b", blue, "@i", item);
-            Assert.Equal((1, 1), Save(t => (off.UpdateItemQuantity(t, item, 3.5), off.UpdateSerialStatus(t, s1, 2))));
+            Assert.Equal((1, 1), db.Save(t => (off.UpdateItemQuantity(t, item, 3.5), off.UpdateSerialStatus(t, s1, 2))));
             using (var cn = db.Open())
             {
                 Assert.Equal(3.5, (double)Row(off.SelectItemQuantity(cn, item))["Quantity"]);
@@ -133,7 +115,7 @@ namespace Tests
             db.Exec("DELETE FROM Store");
             int[] stores = { Insert("INSERT INTO Store (Name) VALUES (N'North')"), Insert("INSERT INTO Store (Name) VALUES (N'South')"), Insert("INSERT INTO Store (Name) VALUES (N'East')") };
             int item = NewItem("WS-1");
-            int id = Save(t =>
+            int id = db.Save(t =>
             {
                 int w = ws.InsertIntoWorkSheet(t, Ht("Style", 250, "Status", 1, "Notes", "price change", "Title", "Spring"));
                 Assert.Equal(1, ws.InsertIntoWorkSheetHistory(t, w, "created"));
@@ -155,9 +137,9 @@ namespace Tests
             var pi = access.DO.CommandPhysicalInventory;
             var entries = access.DO.CommandPhysicalInventoryEntry;
             int a = NewItem("CNT-A", ", Price, Cost, Quantity", ", 4, 2, 7"), b = NewItem("CNT-B", ", Price", ", 9");
-            int id = Save(t => pi.InsertPhysicalInventory(t, Count("PI-200")));
+            int id = db.Save(t => pi.InsertPhysicalInventory(t, Count("PI-200")));
             var counted = new DateTime(2024, 3, 1, 15, 20, 0);
-            Save(t =>
+            db.Save(t =>
             {
                 DataSet blank = pi.BlankInventory(t);
                 DataTable lines = blank.Tables[0];
@@ -173,7 +155,7 @@ namespace Tests
                 Assert.All(lines.Rows.Cast<DataRow>(), r => Assert.True((int)r["ID"] > 0));
                 return 0;
             });
-            Save(t =>
+            db.Save(t =>
             {
                 DataTable saved = pi.SelectPhysicalInvEntry(t, id).Tables[0];
                 Assert.Equal(new[] { a, b }, Ids(saved, "ItemID"));
@@ -186,7 +168,7 @@ namespace Tests
                 entries.InsertPhysicalInventoryEntry(t, edit);
                 return 0;
             });
-            Save(t =>
+            db.Save(t =>
             {
                 DataTable kept = pi.SelectPhysicalInvEntry(t, id).Tables[0];
                 Assert.Equal((1, a, 8.0), (kept.Rows.Count, (int)kept.Rows[0]["ItemID"], (double)kept.Rows[0]["QuantityCounted"]));
@@ -194,8 +176,8 @@ namespace Tests
                 Assert.Equal((a, "B" + a, 4m, 0.0, 7.0), ((int)copy["ItemID"], (string)copy["BinLocation"], (decimal)copy["Price"], (double)copy["QuantityCounted"], (double)copy["QuantityRefreshed"]));
                 return 0;
             });
-            Assert.Equal(1, Save(t => pi.DeletePhysicalInvEntry(t, id)));
-            Assert.Equal(0, Save(t => pi.SelectPhysicalInvEntry(t, id).Tables[0].Rows.Count));
+            Assert.Equal(1, db.Save(t => pi.DeletePhysicalInvEntry(t, id)));
+            Assert.Equal(0, db.Save(t => pi.SelectPhysicalInvEntry(t, id).Tables[0].Rows.Count));
         }
 
         [Fact]
@@ -207,7 +189,7 @@ namespace Tests
             int b = NewItem("PK-B", ", CategoryID, DepartmentID, Price, LastCounted", ", 701, 802, 30, '2024-02-10 14:00'");
             int c = NewItem("PK-C", ", CategoryID, DepartmentID, ItemType", ", 701, 801, 7");
             db.Exec("INSERT INTO SupplierList (ItemID, SupplierID) VALUES (@b, @s), (@b, @s), (@c, @s)", "@b", b, "@c", c, "@s", sup);
-            Save(t =>
+            db.Save(t =>
             {
                 Assert.Equal(new[] { a, b }, Ids(pi.SelectAllPhysicalInventory(t, "701", "SelCat").Tables[0], "ItemID"));
                 Assert.Equal(new[] { a }, Ids(pi.SelectAllPhysicalInventory(t, "801", "SelDpt").Tables[0], "ItemID"));
@@ -233,7 +215,7 @@ namespace Tests
         {
             var scratch = db.Access().DO.CommandPhysicalInv;
             int a = NewItem("TMP-A", ", Quantity", ", 4"), b = NewItem("TMP-B", ", ItemType", ", 7");
-            Save(t =>
+            db.Save(t =>
             {
                 scratch.CreatetempTable(t, 12);
                 int filled = scratch.InsertIntoTempTable(t, 12);
@@ -253,17 +235,17 @@ namespace Tests
             var access = db.Access();
             var entries = access.DO.CommandPhysicalInventoryEntry;
             int item = NewItem("APP-1", ", Quantity", ", 3");
-            int id = Save(t => access.DO.CommandPhysicalInventory.InsertPhysicalInventory(t, Count("PI-300")));
+            int id = db.Save(t => access.DO.CommandPhysicalInventory.InsertPhysicalInventory(t, Count("PI-300")));
             db.Exec("INSERT INTO PhysicalInventoryEntry (PhysicalInventoryID, ItemID) VALUES (@p, @i), (@p, @i), (@p + 1000, @i)", "@p", id, "@i", item);
             var counted = new DateTime(2024, 3, 4, 17, 45, 0);
-            Assert.Equal((1, 1, 1, 2, 0), Save(t => (entries.UpdateItemLastCount(t, counted, "app-1"), entries.UpdateItemQuantity(t, "APP-1", 9),
+            Assert.Equal((1, 1, 1, 2, 0), db.Save(t => (entries.UpdateItemLastCount(t, counted, "app-1"), entries.UpdateItemQuantity(t, "APP-1", 9),
                 entries.UpdateItemStatus(t, id), entries.DeletePhyInvEntry(t, id), entries.UpdateItemQuantity(t, "NONE", 1))));
             DataRow row = db.Table("SELECT Quantity, LastCounted FROM Item WHERE ID = @i", "@i", item).Rows[0];
             Assert.Equal((9.0, counted), ((double)row["Quantity"], (DateTime)row["LastCounted"]));
             DataRow count = db.Table("SELECT Status, CloseTime FROM PhysicalInventory WHERE ID = @p", "@p", id).Rows[0];
             Assert.Equal(2, (int)count["Status"]);
             Assert.True(Math.Abs(((DateTime)count["CloseTime"] - DateTime.Now).TotalMinutes) < 5);
-            Assert.Equal(1, Save(t => entries.UpdateItemLastCount(t, null, "APP-1")));
+            Assert.Equal(1, db.Save(t => entries.UpdateItemLastCount(t, null, "APP-1")));
             Assert.Equal(DBNull.Value, db.Scalar("SELECT LastCounted FROM Item WHERE ID = @i", "@i", item));
         }
 
@@ -272,13 +254,13 @@ namespace Tests
         {
             var pi = db.Access().DO.CommandPhysicalInventory;
             int item = NewItem("AFT-1", ", LastCounted, Quantity", ", '2024-05-06 13:30', 5");
-            int id = Save(t => pi.InsertPhysicalInventory(t, Count("PI-400")));
+            int id = db.Save(t => pi.InsertPhysicalInventory(t, Count("PI-400")));
             int items = Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM Item WHERE ItemType <> 7"));
-            Assert.Equal((items, items), Save(t => (pi.InsertIntoPhysicalInventoryEntry(t, id), pi.InsertIntoPhysicalInventoryEntry(t, id))));
+            Assert.Equal((items, items), db.Save(t => (pi.InsertIntoPhysicalInventoryEntry(t, id), pi.InsertIntoPhysicalInventoryEntry(t, id))));
             using (var cn = db.Open())
                 Assert.Single(pi.SelectPhysicalInvEntry(cn).Tables[0].Rows.Cast<DataRow>(),
                     r => (int)r["PhysicalInventoryID"] == id && (int)r["ItemID"] == item && (double)r["QuantityRefreshed"] == 5);
-            Save(t =>
+            db.Save(t =>
             {
                 Assert.Contains(item, Ids(pi.LastCount(t, "05/06/2024", "14:00:00").Tables[0], "ItemID"));
                 Assert.DoesNotContain(item, Ids(pi.LastCount(t, "05/06/2024", "13:00:00").Tables[0], "ItemID"));

@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using MELDADEX.RMSPOP.DB;
 using Xunit;
+using static Tests.Args;
 
 namespace Tests
 {
@@ -12,41 +13,15 @@ namespace Tests
         readonly Db db;
         public ItemSetupTests(Db db) { this.db = db; }
 
-        static Hashtable Ht(params object[] kv)
-        {
-            var h = new Hashtable();
-            for (int i = 0; i < kv.Length; i += 2) h[kv[i]] = kv[i + 1];
-            return h;
-        }
-
-        /// <summary>Gives each of the keys not in h yet the same value.</summary>
-        static Hashtable Rest(Hashtable h, string keys, object value)
-        {
-            foreach (string k in keys.Split(' ')) if (!h.ContainsKey(k)) h[k] = value;
-            return h;
-        }
-
-        /// <summary>Runs a save in a transaction on its own connection, as the program does, and commits.</summary>
-        T Save<T>(Func<SqlTransaction, T> save)
-        {
-            using (var cn = db.Open())
-            using (var tran = cn.BeginTransaction())
-            {
-                T result = save(tran);
-                tran.Commit();
-                return result;
-            }
-        }
-
         static DataRow Row(DataSet ds) => ds.Tables[0].Rows.Count == 1 ? ds.Tables[0].Rows[0] : null;
 
         [Fact]
         public void Department_IsSavedLoadedChangedAndItsCodeCheckedForDuplicates()
         {
             var dept = db.Access().DO.CommandDepartment;
-            int id = Save(t => dept.InsertDepartment(t, Ht("Code", "GRO", "Name", "Grocery")));
-            int other = Save(t => dept.InsertDepartment(t, Ht("Code", "BAK", "Name", "Bakery")));
-            Assert.Equal(1, Save(t => dept.UpdateDepartment(t, Ht("ID", id, "Code", "GRC", "Name", "Groceries"))));
+            int id = db.Save(t => dept.InsertDepartment(t, Ht("Code", "GRO", "Name", "Grocery")));
+            int other = db.Save(t => dept.InsertDepartment(t, Ht("Code", "BAK", "Name", "Bakery")));
+            Assert.Equal(1, db.Save(t => dept.UpdateDepartment(t, Ht("ID", id, "Code", "GRC", "Name", "Groceries"))));
             using (var cn = db.Open())
             {
                 DataRow row = Row(dept.SelectDepartmentFromID(cn, id));
@@ -60,7 +35,7 @@ namespace Tests
         public void Department_ListsWithItsCategories_AndIsDeletedWithThem()
         {
             var dept = db.Access().DO.CommandDepartment;
-            int id = Save(t => dept.InsertDepartment(t, Ht("Code", "DRK", "Name", "Drinks")));
+            int id = db.Save(t => dept.InsertDepartment(t, Ht("Code", "DRK", "Name", "Drinks")));
             db.Exec("INSERT INTO Category (DepartmentID, Code, Name) VALUES (@d, 'JU', N'Juice'), (@d, 'TE', N'Tea')", "@d", id);
             using (var cn = db.Open())
             {
@@ -70,7 +45,7 @@ namespace Tests
                 Assert.Equal(2, all.Tables[1].Select("DepartmentID = " + id).Length);
                 Assert.Contains(dept.SelectAllDepartmentList(cn).Tables[0].Rows.Cast<DataRow>(), r => (string)r["Name"] == "Drinks");
             }
-            Assert.Equal((2, 1), Save(t => (dept.DeleteCategory(t, id), dept.DeleteDepartment(t, id))));
+            Assert.Equal((2, 1), db.Save(t => (dept.DeleteCategory(t, id), dept.DeleteDepartment(t, id))));
             Assert.Equal(0, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM Category WHERE DepartmentID = @d", "@d", id)));
             using (var cn = db.Open()) Assert.Null(Row(dept.SelectDepartmentFromID(cn, id)));
         }
@@ -79,9 +54,9 @@ namespace Tests
         public void Category_IsSavedLoadedByIdAndDepartment_ChangedCheckedAndDeleted()
         {
             var cat = db.Access().DO.CommandCategory;
-            int id = Save(t => cat.InsertCategory(t, Ht("DepartmentID", 40, "Code", "MLK", "Name", "Milk")));
-            int other = Save(t => cat.InsertCategory(t, Ht("DepartmentID", 40, "Code", "CHS", "Name", "Cheese")));
-            Assert.Equal(1, Save(t => cat.UpdateCategory(t, Ht("ID", id, "DepartmentID", 41, "Code", "MK", "Name", "Milk drinks"))));
+            int id = db.Save(t => cat.InsertCategory(t, Ht("DepartmentID", 40, "Code", "MLK", "Name", "Milk")));
+            int other = db.Save(t => cat.InsertCategory(t, Ht("DepartmentID", 40, "Code", "CHS", "Name", "Cheese")));
+            Assert.Equal(1, db.Save(t => cat.UpdateCategory(t, Ht("ID", id, "DepartmentID", 41, "Code", "MK", "Name", "Milk drinks"))));
             using (var cn = db.Open())
             {
                 DataRow row = Row(cat.SelectCategoryFromID(cn, id));
@@ -90,7 +65,7 @@ namespace Tests
                 Assert.True(cat.SelectDuplicateCode(cn, other, "MK"));
                 Assert.False(cat.SelectDuplicateCode(cn, id, "MK"));
             }
-            Assert.Equal(1, Save(t => cat.DeleteCategory(t, id)));
+            Assert.Equal(1, db.Save(t => cat.DeleteCategory(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(cat.SelectCategoryFromID(cn, id)));
         }
 
@@ -124,8 +99,8 @@ namespace Tests
         public void ItemProfile_IsSavedListedLoadedChangedAndDeleted_WithItsDimensionTitles()
         {
             var profiles = db.Access().DO.CommandItemProfile;
-            int id = Save(t => profiles.InsertItemProfile(t, Profile("Code", "SHIRT", "Description", "Shirts", "ItemLookupCodeMask", "SH%N{4}")));
-            Assert.Equal(1, Save(t => profiles.UpdateItemProfile(t, Profile("ID", id, "Code", "SHIRT", "Description", "Shirts and tops", "PriceFormula", "C*2"))));
+            int id = db.Save(t => profiles.InsertItemProfile(t, Profile("Code", "SHIRT", "Description", "Shirts", "ItemLookupCodeMask", "SH%N{4}")));
+            Assert.Equal(1, db.Save(t => profiles.UpdateItemProfile(t, Profile("ID", id, "Code", "SHIRT", "Description", "Shirts and tops", "PriceFormula", "C*2"))));
             db.Exec("INSERT INTO ICW_Dimension (Title) VALUES (N'Size'), (N'Colour'), (N'Fit')");
             using (var cn = db.Open())
             {
@@ -135,7 +110,7 @@ namespace Tests
                 var ids = db.Table("SELECT ID FROM ICW_Dimension WHERE Title IN (N'Size', N'Fit')").Rows.Cast<DataRow>().Select(r => (int)r["ID"]).ToArray();
                 Assert.Equal(new[] { "Fit", "Size" }, profiles.SelectTitle(cn, new[] { ids[0], ids[1], ids[1] }).Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["Title"]).OrderBy(s => s));
             }
-            Assert.Equal(1, Save(t => profiles.DeleteItemProfile(t, id)));
+            Assert.Equal(1, db.Save(t => profiles.DeleteItemProfile(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(profiles.SelectItemProfile(cn, id)));
         }
 
@@ -151,8 +126,8 @@ namespace Tests
         public void ItemMessage_IsSavedLoadedListedChangedCheckedAndDeleted()
         {
             var messages = db.Access().DO.CommandItemMessage;
-            int id = Save(t => messages.InsertItemMessage(t, Ht("Title", "Age 18", "AgeLimit", (short)18, "Message", "Ask for ID")));
-            Assert.Equal(1, Save(t => messages.UpdateItemMessage(t, Ht("ID", id, "Title", "Age 21", "AgeLimit", (short)21, "Message", "Ask for photo ID"))));
+            int id = db.Save(t => messages.InsertItemMessage(t, Ht("Title", "Age 18", "AgeLimit", (short)18, "Message", "Ask for ID")));
+            Assert.Equal(1, db.Save(t => messages.UpdateItemMessage(t, Ht("ID", id, "Title", "Age 21", "AgeLimit", (short)21, "Message", "Ask for photo ID"))));
             using (var cn = db.Open())
             {
                 DataRow row = Row(messages.SelectItemMessage(cn, id));
@@ -161,7 +136,7 @@ namespace Tests
                 Assert.True(messages.SelectDuplicateTitle(cn, 0, "AGE 21"));
                 Assert.False(messages.SelectDuplicateTitle(cn, id, "Age 21"));
             }
-            Assert.Equal(1, Save(t => messages.DeleteItemMessage(t, id)));
+            Assert.Equal(1, db.Save(t => messages.DeleteItemMessage(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(messages.SelectItemMessage(cn, id)));
         }
 
@@ -174,8 +149,8 @@ namespace Tests
             var messages = db.Access().DO.CommandItemMessage;
             int tax = Convert.ToInt32(db.Scalar("INSERT INTO Tax (Code, Description) VALUES ('ST', N'State tax') SELECT Ident_Current('Tax')"));
             Func<object[], Hashtable> group = kv => Rest(Rest(Ht(kv), ItemTaxKeys, 0), ShowKeys, false);
-            int id = Save(t => messages.InsertItemTax(t, group(new object[] { "Code", "STD", "Description", "Standard", "TaxID01", tax, "ShowOnReceipt01", true })));
-            Assert.Equal(1, Save(t => messages.UpdateItemTax(t, group(new object[] { "ID", id, "Code", "STD", "Description", "Standard rate", "TaxID01", tax, "TaxID02", tax, "ShowOnReceipt01", true }))));
+            int id = db.Save(t => messages.InsertItemTax(t, group(new object[] { "Code", "STD", "Description", "Standard", "TaxID01", tax, "ShowOnReceipt01", true })));
+            Assert.Equal(1, db.Save(t => messages.UpdateItemTax(t, group(new object[] { "ID", id, "Code", "STD", "Description", "Standard rate", "TaxID01", tax, "TaxID02", tax, "ShowOnReceipt01", true }))));
             using (var cn = db.Open())
             {
                 DataRow row = Row(messages.SelectItemTax(cn, id));
@@ -186,16 +161,16 @@ namespace Tests
                 Assert.Contains(messages.SelectTax(cn).Rows.Cast<DataRow>(), r => (int)r["ID"] == tax);
                 Assert.Equal(new object[] { 0, id }, messages.SelectAllItemTax(cn).Rows.Cast<DataRow>().Select(r => r["ID"]).ToArray());
             }
-            Assert.Equal(1, Save(t => messages.DeleteItemTax(t, id)));
+            Assert.Equal(1, db.Save(t => messages.DeleteItemTax(t, id)));
         }
 
         [Fact]
         public void ItemCustomProperty_IsSavedLoadedChangedCheckedAndDeleted()
         {
             var props = db.Access().DO.CommandItemCustomProperty;
-            int id = Save(t => props.InsertItemCustomProperty(t, Ht("Name", "Colour", "Type", 5, "Inactive", false, "ListValue", "Red;Blue")));
-            int other = Save(t => props.InsertItemCustomProperty(t, Ht("Name", "Season", "Type", 0, "Inactive", false, "ListValue", "")));
-            Assert.Equal(1, Save(t => props.UpdateItemCustomProperty(t, Ht("ID", id, "Name", "Colour", "Type", 5, "Inactive", true, "ListValue", "Red;Blue;Green"))));
+            int id = db.Save(t => props.InsertItemCustomProperty(t, Ht("Name", "Colour", "Type", 5, "Inactive", false, "ListValue", "Red;Blue")));
+            int other = db.Save(t => props.InsertItemCustomProperty(t, Ht("Name", "Season", "Type", 0, "Inactive", false, "ListValue", "")));
+            Assert.Equal(1, db.Save(t => props.UpdateItemCustomProperty(t, Ht("ID", id, "Name", "Colour", "Type", 5, "Inactive", true, "ListValue", "Red;Blue;Green"))));
             using (var cn = db.Open())
             {
                 DataRow row = Row(props.SelectItemCustomProperty(cn, id));
@@ -203,7 +178,7 @@ namespace Tests
                 Assert.True(props.SelectDuplicateName(cn, other, "Colour"));
                 Assert.False(props.SelectDuplicateName(cn, id, "Colour"));
             }
-            Assert.Equal(1, Save(t => props.DeleteItemCustomProperty(t, id)));
+            Assert.Equal(1, db.Save(t => props.DeleteItemCustomProperty(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(props.SelectItemCustomProperty(cn, id)));
         }
 
@@ -211,8 +186,8 @@ namespace Tests
         public void UserField_IsSavedLoadedAndChanged_AndDimensionTitlesListed()
         {
             var fields = db.Access().DO.CommandUserFields;
-            Save(t => { fields.InsertUserFields(t, Ht("Number", 3, "FieldName", "Fabric", "FieldType", (short)5, "MaxLength", 20, "Format", "", "Format1", 0, "Format2", 0, "ListValues", "Cotton;Wool")); return 0; });
-            Assert.Equal(1, Save(t => fields.UpdateUserFields(t, Ht("Number", 3, "FieldName", "Material", "FieldType", (short)5, "MaxLength", 25, "Format", "X", "Format1", 1, "Format2", 2))));
+            db.Save(t => { fields.InsertUserFields(t, Ht("Number", 3, "FieldName", "Fabric", "FieldType", (short)5, "MaxLength", 20, "Format", "", "Format1", 0, "Format2", 0, "ListValues", "Cotton;Wool")); return 0; });
+            Assert.Equal(1, db.Save(t => fields.UpdateUserFields(t, Ht("Number", 3, "FieldName", "Material", "FieldType", (short)5, "MaxLength", 25, "Format", "X", "Format1", 1, "Format2", 2))));
             db.Exec("INSERT INTO ICW_Dimension (Title) VALUES (N'Style')");
             using (var cn = db.Open())
             {
@@ -230,15 +205,15 @@ namespace Tests
         public void QuantityDiscount_IsSavedLoadedChangedAndDeleted()
         {
             var discounts = db.Access().DO.CommandQuantityDiscount;
-            int id = Save(t => discounts.InsertQuantityDiscount(t, Rest(Ht("Description", "Buy 3", "DiscountOddItems", true, "Type", 1, "Quantity1", 3.0, "Price1", 9.99m), DiscountKeys, 0)));
-            Assert.Equal(1, Save(t => discounts.UpdateQuantityDiscount(t, Rest(Ht("ID", id, "Description", "Buy 3 or 6", "DiscountOddItems", false, "Type", 2,
+            int id = db.Save(t => discounts.InsertQuantityDiscount(t, Rest(Ht("Description", "Buy 3", "DiscountOddItems", true, "Type", 1, "Quantity1", 3.0, "Price1", 9.99m), DiscountKeys, 0)));
+            Assert.Equal(1, db.Save(t => discounts.UpdateQuantityDiscount(t, Rest(Ht("ID", id, "Description", "Buy 3 or 6", "DiscountOddItems", false, "Type", 2,
                 "Quantity1", 3.0, "Price1", 9.5m, "Quantity2", 6.0, "PercentOffPrice2", 15.0), DiscountKeys, 0))));
             using (var cn = db.Open())
             {
                 DataRow row = Row(discounts.SelectQuantityDiscount(cn, id));
                 Assert.Equal(("Buy 3 or 6", false, 2, 9.5m, 6.0, 15.0), ((string)row["Description"], (bool)row["DiscountOddItems"], (int)row["Type"], (decimal)row["Price1"], (double)row["Quantity2"], (double)row["PercentOffPrice2"]));
             }
-            Assert.Equal(1, Save(t => discounts.DeleteQuantityDiscount(t, id)));
+            Assert.Equal(1, db.Save(t => discounts.DeleteQuantityDiscount(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(discounts.SelectQuantityDiscount(cn, id)));
         }
 
@@ -251,10 +226,10 @@ namespace Tests
         {
             var taxes = db.Access().DO.CommandSalesTax;
             var brackets = Enumerable.Range(1, 11).Select(i => i * 0.1m).ToArray();
-            int id = Save(t => taxes.InsertTax(t, Tax("VAT", "Value added", brackets)));
+            int id = db.Save(t => taxes.InsertTax(t, Tax("VAT", "Value added", brackets)));
             Hashtable change = Tax("VAT", "Value added tax", brackets.Select(b => b + 1).ToArray());
             change["ID"] = id;
-            Assert.Equal(1, Save(t => taxes.UpdateTax(t, change)));
+            Assert.Equal(1, db.Save(t => taxes.UpdateTax(t, change)));
             using (var cn = db.Open())
             {
                 DataRow row = Row(taxes.SelectSalesTax(cn, id));
@@ -270,9 +245,9 @@ namespace Tests
         public void SalesTax_SavesOnlyTheBracketsItIsGiven()
         {
             var taxes = db.Access().DO.CommandSalesTax;
-            int flat = Save(t => taxes.InsertTax(t, Tax("FL", "Flat")));
-            int two = Save(t => taxes.InsertTax(t, Tax("TW", "Two brackets", 0.5m, 1.5m)));
-            int one = Save(t => taxes.InsertTax(t, Tax("ON", "One bracket", 0.25m)));
+            int flat = db.Save(t => taxes.InsertTax(t, Tax("FL", "Flat")));
+            int two = db.Save(t => taxes.InsertTax(t, Tax("TW", "Two brackets", 0.5m, 1.5m)));
+            int one = db.Save(t => taxes.InsertTax(t, Tax("ON", "One bracket", 0.25m)));
             using (var cn = db.Open())
             {
                 Assert.Equal(0m, Row(taxes.SelectSalesTax(cn, flat))["Bracket00"]);
@@ -290,9 +265,9 @@ namespace Tests
         public void MaskProfile_IsSavedLoadedMadeDefaultChangedCheckedAndSoftDeleted()
         {
             var masks = db.Access().DO.CommandMaskProfile;
-            int first = Save(t => masks.InsertMaskProfile(t, Mask("Code", "STD", "CreateMode", (short)1, "IsDefault", (short)1, "ItemLookupCodeMask", "%N{5}")));
-            int second = Save(t => { masks.UpdateDefaultMask(t, 1); return masks.InsertMaskProfile(t, Mask("Code", "ALT", "CreateMode", (short)1, "IsDefault", (short)1)); });
-            Assert.Equal(1, Save(t => masks.UpdateMaskProfile(t, Mask("ID", first, "Code", "STD", "CreateMode", (short)1, "IsDefault", (short)0, "DescriptionMask", "%D"))));
+            int first = db.Save(t => masks.InsertMaskProfile(t, Mask("Code", "STD", "CreateMode", (short)1, "IsDefault", (short)1, "ItemLookupCodeMask", "%N{5}")));
+            int second = db.Save(t => { masks.UpdateDefaultMask(t, 1); return masks.InsertMaskProfile(t, Mask("Code", "ALT", "CreateMode", (short)1, "IsDefault", (short)1)); });
+            Assert.Equal(1, db.Save(t => masks.UpdateMaskProfile(t, Mask("ID", first, "Code", "STD", "CreateMode", (short)1, "IsDefault", (short)0, "DescriptionMask", "%D"))));
             using (var cn = db.Open())
             {
                 DataRow row = Row(masks.SelectMaskProfileFromID(cn, first));

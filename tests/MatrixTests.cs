@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using MELDADEX.RMSPOP.DB;
 using Xunit;
+using static Tests.Args;
 
 namespace Tests
 {
@@ -12,26 +13,7 @@ namespace Tests
         readonly Db db;
         public MatrixTests(Db db) { this.db = db; }
 
-        /// <summary>Runs one save in a committed transaction, as the program saves.</summary>
-        T Save<T>(Func<SqlTransaction, T> work)
-        {
-            using (var cn = db.Open())
-            using (var tran = cn.BeginTransaction())
-            {
-                T result = work(tran);
-                tran.Commit();
-                return result;
-            }
-        }
-
-        static Hashtable Map(params object[] kv)
-        {
-            var h = new Hashtable();
-            for (int i = 0; i < kv.Length; i += 2) h[(string)kv[i]] = kv[i + 1];
-            return h;
-        }
-
-        static Hashtable ItemClass(string code, string description, int id = 0) => Map("ID", id, "ItemLookupCode", code,
+        static Hashtable ItemClass(string code, string description, int id = 0) => Ht("ID", id, "ItemLookupCode", code,
             "Description", description, "Dimensions", (short)2, "Title1", "Size", "Title2", "Colour", "Title3", "", "ClassType", (short)1,
             "UseComponentPrice", true, "Notes", "notes", "DepartmentID", 0, "CategoryID", 0, "Price", 9.99m, "Cost", 4m, "SupplierID", 0,
             "BarcodeFormat", (short)0, "SubDescription1", "", "SubDescription2", "", "SubDescription3", "", "TaxID", 0, "HQID", 0);
@@ -49,25 +31,25 @@ namespace Tests
         {
             var m = db.Access().DO.CommandMatrixItem;
             var cn = new SqlConnection(db.ConnectionString);
-            int size = Save(t => m.InsertDimension(t, Map("DimensionName", "Size", "Description", "Shoe size")));
-            int colour = Save(t => m.InsertDimension(t, Map("DimensionName", "Colour", "Description", "Colour")));
+            int size = db.Save(t => m.InsertDimension(t, Ht("DimensionName", "Size", "Description", "Shoe size")));
+            int colour = db.Save(t => m.InsertDimension(t, Ht("DimensionName", "Colour", "Description", "Colour")));
             Assert.Empty(m.CheckDuplicateDimensionName(cn, "Shoe size", size).Tables[0].Rows);
             Assert.Single(m.CheckDuplicateDimensionName(cn, "Shoe size", colour).Tables[0].Rows);
             Assert.Single(m.CheckDuplicateDimensionName2(cn, "Size", "other").Tables[0].Rows);
 
-            Assert.Equal(1, Save(t => m.UpdateDimension(t, Map("ID", size, "DimensionName", "Width", "Description", "Shoe width"))));
-            Save(t => m.InsertDimensionAttribute(t, Map("Attribute", "Narrow", "Code", "N", "DisplayOrder", 2, "DimensionID", size))
-                    + m.InsertDimensionAttribute(t, Map("Attribute", "Wide", "Code", "W", "DisplayOrder", 1, "DimensionID", size)));
+            Assert.Equal(1, db.Save(t => m.UpdateDimension(t, Ht("ID", size, "DimensionName", "Width", "Description", "Shoe width"))));
+            db.Save(t => m.InsertDimensionAttribute(t, Ht("Attribute", "Narrow", "Code", "N", "DisplayOrder", 2, "DimensionID", size))
+                    + m.InsertDimensionAttribute(t, Ht("Attribute", "Wide", "Code", "W", "DisplayOrder", 1, "DimensionID", size)));
             DataSet dim = m.SelectDimensionFromID(cn, size);
             Assert.Equal(new object[] { "Width", "Width" }, Column(dim, "DimensionName"));
             Assert.Equal(new object[] { "Wide", "Narrow" }, Column(dim, "Attribute"));
             int wide = (int)dim.Tables[0].Rows[0]["Id"], narrow = (int)dim.Tables[0].Rows[1]["Id"];
 
-            Save(t => m.UpdateDimensionAttribute(t, Map("ID", wide, "Attribute", "Extra wide", "Code", "XW", "DisplayOrder", 3, "DimensionID", size)));
-            Assert.Equal(1, Save(t => m.DeleteDimensionAttribute(t, narrow)));
+            db.Save(t => m.UpdateDimensionAttribute(t, Ht("ID", wide, "Attribute", "Extra wide", "Code", "XW", "DisplayOrder", 3, "DimensionID", size)));
+            Assert.Equal(1, db.Save(t => m.DeleteDimensionAttribute(t, narrow)));
             Assert.Equal(new object[] { "Extra wide" }, Column(m.SelectDimensionFromID(cn, size), "Attribute"));
-            Assert.Equal(1, Save(t => m.DeleteDimensionAttributeByDimID(t, size)));
-            Assert.Equal(1, Save(t => m.DeleteDimension(t, size)));
+            Assert.Equal(1, db.Save(t => m.DeleteDimensionAttributeByDimID(t, size)));
+            Assert.Equal(1, db.Save(t => m.DeleteDimension(t, size)));
             Assert.Empty(m.SelectDimensionFromID(cn, size).Tables[0].Rows);
         }
 
@@ -76,8 +58,8 @@ namespace Tests
         {
             var m = db.Access().DO.CommandMatrixItem;
             using var cn = db.Open();
-            int id = Save(t => m.InsertItemClass(t, ItemClass("SHIRT", "Shirt")));
-            Assert.Equal(1, Save(t => m.UpdateItemClass(t, ItemClass("POLO", "Polo shirt", id))));
+            int id = db.Save(t => m.InsertItemClass(t, ItemClass("SHIRT", "Shirt")));
+            Assert.Equal(1, db.Save(t => m.UpdateItemClass(t, ItemClass("POLO", "Polo shirt", id))));
             DataRow row = m.SelectMatrixItem(cn, id).Tables[0].Rows[0];
             Assert.Equal(("POLO", "Polo shirt", (short)2, "Colour", true, "notes", 9.99m), ((string)row["ItemLookupCode"], (string)row["Description"],
                 (short)row["Dimensions"], (string)row["Title2"], (bool)row["UseComponentPrice"], (string)row["Notes"], (decimal)row["Price"]));
@@ -91,7 +73,7 @@ namespace Tests
             Assert.Equal(new object[] { "POLO", "POLO-S", "POLOSMALL" }, Column(dup, "ItemLookupCode").OrderBy(c => c));
             Assert.Equal(new object[] { "POLO-S" }, Column(m.SelectLotMatrixItemPreiview(cn, item.ToString()), "ItemLookupCode"));
 
-            Assert.Equal(1, Save(t => m.DeleteFromItemClass(t, id)));
+            Assert.Equal(1, db.Save(t => m.DeleteFromItemClass(t, id)));
             Assert.Empty(m.SelectMatrixItem(cn, id).Tables[0].Rows);
         }
 
@@ -100,23 +82,23 @@ namespace Tests
         {
             var m = db.Access().DO.CommandMatrixItem;
             var cn = new SqlConnection(db.ConnectionString);
-            int cls = Save(t => m.InsertItemClass(t, ItemClass("CAP", "Cap")));
+            int cls = db.Save(t => m.InsertItemClass(t, ItemClass("CAP", "Cap")));
             int a = Item("CAP-S"), b = Item("CAP-M");
-            Hashtable Comp(int item, string detail) => Map("ItemClassID", cls, "ItemID", item, "Quantity", 1.0, "Detail1", detail, "Price", 5m);
-            int ca = Save(t => m.InsertComponentItem(t, Comp(a, "S")));
-            Save(t => m.InsertComponentItem(t, Comp(b, "M")));
+            Hashtable Comp(int item, string detail) => Ht("ItemClassID", cls, "ItemID", item, "Quantity", 1.0, "Detail1", detail, "Price", 5m);
+            int ca = db.Save(t => m.InsertComponentItem(t, Comp(a, "S")));
+            db.Save(t => m.InsertComponentItem(t, Comp(b, "M")));
             Hashtable change = Comp(a, "XS");
             change["ID"] = ca;
             change["Quantity"] = 2.0;
-            Assert.Equal(1, Save(t => m.UpdateComponentItem(t, change)));
+            Assert.Equal(1, db.Save(t => m.UpdateComponentItem(t, change)));
             DataTable comps = m.SelectComponentItems(cn, cls).Tables[0];
             Assert.Equal(("CAP-S", "XS", "", 2.0), ((string)comps.Rows[0]["ItemLookupCode"], (string)comps.Rows[0]["Detail1"], (string)comps.Rows[0]["Detail2"], (double)comps.Rows[0]["Quantity"]));
             Assert.Equal(2, comps.Rows.Count);
 
-            Assert.Equal(1, Save(t => m.DeleteSelectedItemFromItemClassComp(t, b, cls)));
-            Assert.Equal(1, Save(t => m.DeleteItemClassComponent(t, ca)));
-            Save(t => m.InsertComponentItem(t, Comp(a, "S")) + m.InsertComponentItem(t, Comp(b, "M")));
-            Assert.Equal(2, Save(t => m.DeleteFromItemClassComponent(t, cls)));
+            Assert.Equal(1, db.Save(t => m.DeleteSelectedItemFromItemClassComp(t, b, cls)));
+            Assert.Equal(1, db.Save(t => m.DeleteItemClassComponent(t, ca)));
+            db.Save(t => m.InsertComponentItem(t, Comp(a, "S")) + m.InsertComponentItem(t, Comp(b, "M")));
+            Assert.Equal(2, db.Save(t => m.DeleteFromItemClassComponent(t, cls)));
             Assert.Empty(m.SelectComponentItems(cn, cls).Tables[0].Rows);
         }
 
@@ -125,21 +107,21 @@ namespace Tests
         {
             var m = db.Access().DO.CommandMatrixItem;
             using var cn = db.Open();
-            int cls = Save(t => m.InsertItemClass(t, ItemClass("SOCK", "Sock")));
-            Hashtable Attr(int dimension, string attribute) => Map("ItemClassID", cls, "Dimension", dimension, "Attribute", attribute, "Code", attribute.Substring(0, 1),
+            int cls = db.Save(t => m.InsertItemClass(t, ItemClass("SOCK", "Sock")));
+            Hashtable Attr(int dimension, string attribute) => Ht("ItemClassID", cls, "Dimension", dimension, "Attribute", attribute, "Code", attribute.Substring(0, 1),
                 "DisplayOrder", 1, "Inactive", false, "HQID", 0);
-            int small = Save(t => m.InsertMatrixAttributeDisplayOrder(t, Attr(1, "Small")));
-            int red = Save(t => m.InsertMatrixAttributeDisplayOrder(t, Attr(2, "Red")));
+            int small = db.Save(t => m.InsertMatrixAttributeDisplayOrder(t, Attr(1, "Small")));
+            int red = db.Save(t => m.InsertMatrixAttributeDisplayOrder(t, Attr(2, "Red")));
             Hashtable change = Attr(1, "Large");
             change["ID"] = small;
             change["Inactive"] = true;
-            Assert.Equal(1, Save(t => m.UpdateMatrixAttributeDisplayOrder(t, change)));
+            Assert.Equal(1, db.Save(t => m.UpdateMatrixAttributeDisplayOrder(t, change)));
             Assert.Equal(new object[] { "Large", "Red" }, Column(m.SelectDimensionAttributes(cn, cls), "Attribute"));
             Assert.Equal(2, m.GetMaxDimensionCount(cn, cls));
 
-            Assert.Equal(1, Save(t => m.DeleteFromMatrixAttributeDisplayOrer(t, red)));
+            Assert.Equal(1, db.Save(t => m.DeleteFromMatrixAttributeDisplayOrer(t, red)));
             Assert.Equal(1, m.GetMaxDimensionCount(cn, cls));
-            Assert.Equal(1, Save(t => m.DelFromMatrixAttrDispOrderByItemClassID(t, cls)));
+            Assert.Equal(1, db.Save(t => m.DelFromMatrixAttrDispOrderByItemClassID(t, cls)));
             Assert.Empty(m.SelectDimensionAttributes(cn, cls).Tables[0].Rows);
         }
 
@@ -148,10 +130,10 @@ namespace Tests
         {
             var m = db.Access().DO.CommandMatrixItem;
             int item = Item("GLOVE-L");
-            Hashtable Supplier(int supplier) => Map("ItemID", item, "SupplierID", supplier, "Cost", 2.5m, "ReorderNumber", "R" + supplier,
+            Hashtable Supplier(int supplier) => Ht("ItemID", item, "SupplierID", supplier, "Cost", 2.5m, "ReorderNumber", "R" + supplier,
                 "MinimumOrder", 4.0, "MasterPackQuantity", 12, "TaxRate", 0.0);
-            int first = Save(t => m.InsertSupplierList(t, Supplier(3)));
-            Save(t => m.InsertSupplierList(t, Supplier(4)));
+            int first = db.Save(t => m.InsertSupplierList(t, Supplier(3)));
+            db.Save(t => m.InsertSupplierList(t, Supplier(4)));
             using var cn = db.Open();
             using (var t = cn.BeginTransaction())
             {
@@ -171,7 +153,7 @@ namespace Tests
             var m = access.DO.CommandMatrixItem;
             int item = Item("ROPE-1M");
             Assert.False(access.Record.GetItem(item, true, null).IsWholeNumber);
-            Assert.Equal(1, Save(t =>
+            Assert.Equal(1, db.Save(t =>
             {
                 Assert.Equal(0, m.CheckComponentItemInItemExt(t, item));
                 m.InsertComponentItemInItemExtTable(t, item);
@@ -187,18 +169,18 @@ namespace Tests
             var lot = access.DO.CommandLotMatrixItem;
             var cn = new SqlConnection(db.ConnectionString);
             Assert.Empty(lot.CheckItemLookupCode("LOT1").Tables[0].Rows);
-            int cls = Save(t => lot.InsertItemClass(t, ItemClass("LOT1", "Lot one")));
+            int cls = db.Save(t => lot.InsertItemClass(t, ItemClass("LOT1", "Lot one")));
             Assert.Equal(new object[] { cls }, Column(lot.CheckItemLookupCode("LOT1"), "ID"));
-            Assert.Equal(1, Save(t => lot.UpdateItemClass(t, ItemClass("LOT1", "Lot renamed", cls))));
+            Assert.Equal(1, db.Save(t => lot.UpdateItemClass(t, ItemClass("LOT1", "Lot renamed", cls))));
             Assert.Equal(new object[] { "Lot renamed" }, Column(lot.SelectDimensionFromID(cn, cls), "Description"));
 
             int item = Item("LOT1-A");
             var when = new DateTime(2024, 5, 1, 10, 30, 0);
-            Hashtable comp = Map("ItemClassID", cls, "ItemID", item, "Quantity", 1.0, "Detail1", "A", "Detail2", "", "Detail3", "", "LastUpdated", when, "Price", 3m);
-            comp["ID"] = Save(t => lot.InsertItemClassComp(t, comp));
+            Hashtable comp = Ht("ItemClassID", cls, "ItemID", item, "Quantity", 1.0, "Detail1", "A", "Detail2", "", "Detail3", "", "LastUpdated", when, "Price", 3m);
+            comp["ID"] = db.Save(t => lot.InsertItemClassComp(t, comp));
             comp["Quantity"] = 6.0;
             comp["LastUpdated"] = when.AddDays(1);
-            Assert.Equal(1, Save(t => lot.UpdateItemClassComp(t, comp)));
+            Assert.Equal(1, db.Save(t => lot.UpdateItemClassComp(t, comp)));
             DataRow row = access.DO.CommandMatrixItem.SelectComponentItems(cn, cls).Tables[0].Rows[0];
             Assert.Equal(((int)comp["ID"], 6.0, when.AddDays(1)), ((int)row["ID"], (double)row["Quantity"], (DateTime)row["LastUpdated"]));
         }
@@ -208,15 +190,15 @@ namespace Tests
         {
             var d = db.Access().DO.CommandMatrixDimension;
             var cn = new SqlConnection(db.ConnectionString);
-            int first = Save(t => d.InsertMDimesion(t, Map("HQID", 0, "Title", "Style", "Type", 0)));
-            int second = Save(t => d.InsertMDimesion(t, Map("HQID", 0, "Title", "Size", "Type", 1)));
-            Assert.Equal(1, Save(t => d.UpdateMatrixDimension(t, Map("ID", second, "HQID", 0, "Title", "Width", "Type", 2))));
+            int first = db.Save(t => d.InsertMDimesion(t, Ht("HQID", 0, "Title", "Style", "Type", 0)));
+            int second = db.Save(t => d.InsertMDimesion(t, Ht("HQID", 0, "Title", "Size", "Type", 1)));
+            Assert.Equal(1, db.Save(t => d.UpdateMatrixDimension(t, Ht("ID", second, "HQID", 0, "Title", "Width", "Type", 2))));
             DataRow row = d.SelectDimension(cn, second).Tables[0].Rows[0];
             Assert.Equal(("Width", 2, "A"), ((string)row["Title"], (int)row["Type"], (string)row["DisType"]));
             Assert.Equal(new object[] { first, second }, Column(d.SelectDimension(cn, 0), "ID"));
 
-            Assert.Equal(0, Save(t => d.DeleteMDimension(t, 1)));
-            Assert.Equal(1, Save(t => d.DeleteMDimension(t, second)));
+            Assert.Equal(0, db.Save(t => d.DeleteMDimension(t, 1)));
+            Assert.Equal(1, db.Save(t => d.DeleteMDimension(t, second)));
             Assert.Equal(new object[] { 1 }, Column(d.SelectDimension(cn, 0), "ID"));
         }
 
@@ -225,19 +207,19 @@ namespace Tests
         {
             var d = db.Access().DO.CommandMatrixDimension;
             var cn = new SqlConnection(db.ConnectionString);
-            Hashtable Detail(int dim, string code) => Map("DimID", dim, "Code", code, "Detail", code + " detail", "Sequence", 1, "Description", code);
-            int small = Save(t => d.InsertDimDetail(t, Detail(5, "S")));
-            int medium = Save(t => d.InsertDimDetail(t, Detail(5, "M")));
-            int red = Save(t => d.InsertDimDetail(t, Detail(6, "R")));
+            Hashtable Detail(int dim, string code) => Ht("DimID", dim, "Code", code, "Detail", code + " detail", "Sequence", 1, "Description", code);
+            int small = db.Save(t => d.InsertDimDetail(t, Detail(5, "S")));
+            int medium = db.Save(t => d.InsertDimDetail(t, Detail(5, "M")));
+            int red = db.Save(t => d.InsertDimDetail(t, Detail(6, "R")));
             Hashtable change = Detail(5, "XS");
             change["ID"] = small;
-            Assert.Equal(1, Save(t => d.UpdateDimDetail(t, change)));
+            Assert.Equal(1, db.Save(t => d.UpdateDimDetail(t, change)));
             Assert.Equal(new object[] { "XS detail" }, Column(d.SelectDimDetailByID(cn, small), "Detail"));
             Assert.Equal(new object[] { small, medium }, Column(d.SelectDimDetail(cn, 5), "ID"));
             Assert.Equal(3, d.SelectDimDetail(cn, 0).Tables[0].Rows.Count);
 
-            Assert.Equal(1, Save(t => d.DeleteDimDetail(t, medium)));
-            Assert.Equal(1, Save(t => d.DeleteAllDimDetail(t, 5)));
+            Assert.Equal(1, db.Save(t => d.DeleteDimDetail(t, medium)));
+            Assert.Equal(1, db.Save(t => d.DeleteAllDimDetail(t, 5)));
             Assert.Equal(new object[] { red }, Column(d.SelectDimDetail(cn, 0), "ID"));
         }
 

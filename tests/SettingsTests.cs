@@ -5,6 +5,7 @@ using MELDADEX.Entities.ExtendedProperties;
 using MELDADEX.RMSPOP.Common;
 using MELDADEX.RMSPOP.DB;
 using Xunit;
+using static Tests.Args;
 
 namespace Tests
 {
@@ -13,25 +14,6 @@ namespace Tests
     {
         readonly Db db;
         public SettingsTests(Db db) { this.db = db; }
-
-        static Hashtable Ht(params object[] kv)
-        {
-            var h = new Hashtable();
-            for (int i = 0; i < kv.Length; i += 2) h[kv[i]] = kv[i + 1];
-            return h;
-        }
-
-        /// <summary>Runs a save in a transaction on its own connection, as the program does, and commits.</summary>
-        T Save<T>(Func<SqlTransaction, T> save)
-        {
-            using (var cn = db.Open())
-            using (var tran = cn.BeginTransaction())
-            {
-                T result = save(tran);
-                tran.Commit();
-                return result;
-            }
-        }
 
         static DataRow Row(DataSet ds) => ds.Tables[0].Rows.Count == 1 ? ds.Tables[0].Rows[0] : null;
 
@@ -84,7 +66,7 @@ namespace Tests
                 foreach (var (save, read, saved) in sections)
                 {
                     Settings(exists);
-                    Assert.Equal(1, Save(save));
+                    Assert.Equal(1, db.Save(save));
                     Assert.Equal(1, db.Scalar("SELECT COUNT(*) FROM Configuration"));
                     Assert.Equal(saved, read(Store()));
                 }
@@ -98,8 +80,8 @@ namespace Tests
             foreach (bool exists in new[] { false, true })
             {
                 Settings(exists);
-                Assert.Equal(1, Save(t => cc.InsertItemSettings(t, c)));
-                Assert.Equal(1, Save(t => cc.UpdateNextNumberItemSettings(t, " 1006;5 ")));
+                Assert.Equal(1, db.Save(t => cc.InsertItemSettings(t, c)));
+                Assert.Equal(1, db.Save(t => cc.UpdateNextNumberItemSettings(t, " 1006;5 ")));
                 var s = Store();
                 Assert.Equal((true, "IT-####", "1006", 5), (s.useAutonumberConfig, s.NumberFormat, s.NextNumber, s.IncrementNextNumberBy));
                 using (var cn = db.Open()) Assert.True(cc.GetStatusUseAutoNumberConfig(cn));
@@ -120,7 +102,7 @@ namespace Tests
             Assert.Equal(1, (int)Assert.Single(dt.Rows.Cast<DataRow>())["ID"]);
             dt.Rows[0]["Value"] = "new";
             dt.Rows.Add(2, "two", "data 2");
-            Assert.True(Save(t => cc.SaveItemCreate(dt, t)));
+            Assert.True(db.Save(t => cc.SaveItemCreate(dt, t)));
             using (var cn = db.Open()) dt = cc.LoadData_ItemCreateTab(cn);
             Assert.Equal(new[] { "1 new o", "2 two data 2" }, dt.Rows.Cast<DataRow>().Select(r => $"{r["ID"]} {r["Value"]} {r["Data"]}").OrderBy(x => x));
             Assert.Equal(2, db.Scalar("SELECT COUNT(*) FROM ICW_Config"));
@@ -151,11 +133,11 @@ namespace Tests
             var cc = db.Access().DO.CommandConfiguration;
             db.Exec("DELETE FROM CONFIGURATIONEXT");
             using (var cn = db.Open()) Assert.Null(cc.GetConfigurationExtData(cn));
-            Save(t => { cc.SaveConfigurationExt(t, "<Configuration><CentralMode>1</CentralMode><ServerURL>http://hub</ServerURL><DoNotAllowNegativeTendering>2</DoNotAllowNegativeTendering></Configuration>"); return 0; });
+            db.Save(t => { cc.SaveConfigurationExt(t, "<Configuration><CentralMode>1</CentralMode><ServerURL>http://hub</ServerURL><DoNotAllowNegativeTendering>2</DoNotAllowNegativeTendering></Configuration>"); return 0; });
             using (var cn = db.Open()) Assert.Equal(Tuple.Create("http://hub", 1, 0), cc.GetConfigurationExtData(cn));
 
             var m = new ConfigurationModelExt { CentralMode = 0, ServerURL = "http://store", DoNotAllowNegativeTendering = 1, IsForceUpdate = 1, HubURL = "http://hq", CodeRandomWeightEAN13 = "21" };
-            Save(t => { cc.SaveConfigurationExtXmlData(t, m); cc.SaveConfigurationExtRandomWeightXmlData(t, m); return 0; });
+            db.Save(t => { cc.SaveConfigurationExtXmlData(t, m); cc.SaveConfigurationExtRandomWeightXmlData(t, m); return 0; });
             Assert.Equal(1, db.Scalar("SELECT COUNT(*) FROM CONFIGURATIONEXT"));
             var read = cc.GetConfigurationModelExtData();
             Assert.Equal((0, "http://store", 1, 1, "http://hq", "21"), (read.CentralMode, read.ServerURL, read.DoNotAllowNegativeTendering, read.IsForceUpdate, read.HubURL, read.CodeRandomWeightEAN13));
@@ -167,14 +149,14 @@ namespace Tests
         {
             var rc = db.Access().DO.CommandReasonCode;
             var start = new DateTime(2024, 1, 1);
-            int id = Save(t => rc.InsertReasonCode(t, Ht("Code", "DMG", "Description", "Damaged", "Type", 2, "StartDate", start, "EndDate", DBNull.Value)));
-            Assert.Equal(1, Save(t => rc.UpdateReasonCode(t, Ht("ID", id, "Code", "DMG2", "Description", "Broken", "Type", 3, "StartDate", start, "EndDate", start.AddYears(1)))));
+            int id = db.Save(t => rc.InsertReasonCode(t, Ht("Code", "DMG", "Description", "Damaged", "Type", 2, "StartDate", start, "EndDate", DBNull.Value)));
+            Assert.Equal(1, db.Save(t => rc.UpdateReasonCode(t, Ht("ID", id, "Code", "DMG2", "Description", "Broken", "Type", 3, "StartDate", start, "EndDate", start.AddYears(1)))));
             using (var cn = db.Open())
             {
                 DataRow row = Row(rc.SelectReasonCode(cn, id));
                 Assert.Equal(("DMG2", "Broken", 3, start, start.AddYears(1)), ((string)row["Code"], (string)row["Description"], (int)row["Type"], (DateTime)row["StartDate"], (DateTime)row["EndDate"]));
             }
-            Assert.Equal(1, Save(t => rc.DeleteReasonCode(t, id)));
+            Assert.Equal(1, db.Save(t => rc.DeleteReasonCode(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(rc.SelectReasonCode(cn, id)));
         }
 
@@ -186,16 +168,16 @@ namespace Tests
             db.Exec("INSERT INTO Configuration (StoreID) VALUES (9)");
             int cashier = Convert.ToInt32(db.Scalar("INSERT INTO Cashier (Number, Name) VALUES ('201', N'Bea'); SELECT SCOPE_IDENTITY()"));
             var timeIn = new DateTime(2024, 3, 1, 9, 0, 0);
-            int id = Save(t => tc.InsertTimeClock(t, Ht("CashierID", cashier, "TimeIn", timeIn)));
+            int id = db.Save(t => tc.InsertTimeClock(t, Ht("CashierID", cashier, "TimeIn", timeIn)));
             using (var cn = db.Open())
             {
                 DataRow row = Row(tc.SelectTimeClock(cn, id));
                 Assert.Equal((cashier, timeIn, DBNull.Value, 9), ((int)row["CashierID"], (DateTime)row["TimeIn"], row["TimeOut"], (int)row["StoreID"]));
                 Assert.Contains(tc.SelectCashierName(cn).Tables[0].Rows.Cast<DataRow>(), r => (int)r["ID"] == cashier && (string)r["Name"] == "Bea");
             }
-            Assert.Equal(1, Save(t => tc.UpdateTimeClock(t, Ht("ID", id, "CashierID", cashier, "TimeIn", timeIn, "TimeOut", timeIn.AddHours(8)))));
+            Assert.Equal(1, db.Save(t => tc.UpdateTimeClock(t, Ht("ID", id, "CashierID", cashier, "TimeIn", timeIn, "TimeOut", timeIn.AddHours(8)))));
             using (var cn = db.Open()) Assert.Equal(timeIn.AddHours(8), (DateTime)Row(tc.SelectTimeClock(cn, id))["TimeOut"]);
-            Assert.Equal(1, Save(t => tc.DeleteTimeClock(t, id)));
+            Assert.Equal(1, db.Save(t => tc.DeleteTimeClock(t, id)));
             using (var cn = db.Open()) Assert.Null(Row(tc.SelectTimeClock(cn, id)));
         }
 
@@ -210,15 +192,15 @@ namespace Tests
         public void UserRole_IsInsertedLoadedAndUpdated_CopyingPosPrivilegesToItsCashiers()
         {
             var ur = db.Access().DO.CommandUserRoles;
-            int pos = Save(t => ur.InsertUserRoles(t, Role("CLERK", 1, "5")));
-            int mgr = Save(t => ur.InsertUserRoles(t, Role("BOSS", 2, "7")));
+            int pos = db.Save(t => ur.InsertUserRoles(t, Role("CLERK", 1, "5")));
+            int mgr = db.Save(t => ur.InsertUserRoles(t, Role("BOSS", 2, "7")));
             int ann = Convert.ToInt32(db.Scalar("INSERT INTO Cashier (Number, Name, [Privileges]) VALUES ('301', N'Ann', 1); SELECT SCOPE_IDENTITY()"));
             int bob = Convert.ToInt32(db.Scalar("INSERT INTO Cashier (Number, Name, [Privileges]) VALUES ('302', N'Bob', 1); SELECT SCOPE_IDENTITY()"));
             db.Exec("INSERT INTO MELDADEX_LoginRole (CashierID, PosRoleID, ManagerRoleID) VALUES (@a, @p, @m)", "@a", ann, "@p", pos, "@m", mgr);
             db.Exec("INSERT INTO MELDADEX_LoginRole (CashierID, PosRoleID, ManagerRoleID) VALUES (0, @p, @m)", "@p", pos, "@m", mgr);
 
-            Assert.Equal(1, Save(t => ur.UpdateUserRoles(t, Role("CLERK", 1, "33", "ID", pos, "MaxOverShortAmount", 20m))));
-            Assert.Equal(1, Save(t => ur.UpdateUserRoles(t, Role("BOSS", 2, "99", "ID", mgr))));
+            Assert.Equal(1, db.Save(t => ur.UpdateUserRoles(t, Role("CLERK", 1, "33", "ID", pos, "MaxOverShortAmount", 20m))));
+            Assert.Equal(1, db.Save(t => ur.UpdateUserRoles(t, Role("BOSS", 2, "99", "ID", mgr))));
             using (var cn = db.Open())
             {
                 DataRow role = Row(ur.SelectUserRoles(cn, pos));
@@ -233,8 +215,8 @@ namespace Tests
         public void UserRole_CodeIsUniquePerType_AssignmentsAreCounted_AndBothDeletesRemoveIt()
         {
             var ur = db.Access().DO.CommandUserRoles;
-            int pos = Save(t => ur.InsertUserRoles(t, Role("SALES", 1, "1")));
-            int mgr = Save(t => ur.InsertUserRoles(t, Role("SUPER", 2, "2")));
+            int pos = db.Save(t => ur.InsertUserRoles(t, Role("SALES", 1, "1")));
+            int mgr = db.Save(t => ur.InsertUserRoles(t, Role("SUPER", 2, "2")));
             db.Exec("INSERT INTO MELDADEX_LoginRole (CashierID, PosRoleID, ManagerRoleID) VALUES (5, @p, @m)", "@p", pos, "@m", mgr);
             db.Exec("INSERT INTO MELDADEX_LoginRole (CashierID, PosRoleID, ManagerRoleID) VALUES (6, @p, 0)", "@p", pos);
             db.Exec("INSERT INTO MELDADEX_LoginRole (CashierID, PosRoleID, ManagerRoleID) VALUES (0, @p, @m)", "@p", pos, "@m", mgr);
@@ -254,7 +236,7 @@ namespace Tests
                 tran.Rollback();
             }
             Assert.Equal(1, db.Scalar("SELECT COUNT(*) FROM MELDADEX_ApplicationRole WHERE ID = @id", "@id", pos));
-            Assert.Equal(1, Save(t => ur.DeleteUserRoles(t, pos)));
+            Assert.Equal(1, db.Save(t => ur.DeleteUserRoles(t, pos)));
             Assert.Equal(0, db.Scalar("SELECT COUNT(*) FROM MELDADEX_ApplicationRole WHERE ID = @id", "@id", pos));
         }
     }
