@@ -18,6 +18,8 @@ namespace SqlServerStandIn
         public string Database { get; private set; }
         public bool InTransaction => TranCount > 0;
 
+        static int lastSpid = 50;
+        internal readonly int Spid = System.Threading.Interlocked.Increment(ref lastSpid);
         internal object LastIdentity;
         internal int LastRowCount;
         internal int TranCount;

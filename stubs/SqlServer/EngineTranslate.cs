@@ -297,7 +297,7 @@ namespace SqlServerStandIn
                 case "@@ROWCOUNT": return "tsql_rowcount()";
                 case "@@TRANCOUNT": return "tsql_trancount()";
                 case "@@ERROR": return "0";
-                case "@@SPID": return "51";
+                case "@@SPID": return s.Spid.ToString();
                 case "@@VERSION": return "'SQL Server stand-in on SQLite'";
                 case "@@SERVERNAME": case "@@SERVICENAME": return "'localhost'";
                 case "@@LANGUAGE": return "'us_english'";
