@@ -58,6 +58,7 @@ namespace MELDADEX.RMSPOP.DB
 				// The first result set lands in a table named "Table1" in dataSet.
 				adp.TableMappings.Add("Table", "Table1");
 				adp.Fill(dataSet);
+				InventoryValuation = dataSet.Tables["Table1"];
 			}
 
 		}

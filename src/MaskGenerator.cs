@@ -198,7 +198,7 @@ namespace MELDADEX.RMSPOP.DB
 
 				if ( i != -1 )
 				{
-					if ( FldPos == 0 || i < FldPos )
+					if ( SearchFld == "" || i < FldPos )
 					{
 						FldPos = i;
 						FldSize = Convert.ToInt32(de.Value);

@@ -109,7 +109,7 @@ namespace Tests
                 Assert.Equal(name + "_log", log);
                 Assert.Equal(@"D:\Data\" + name + ".mdf", cmd.GetDBmdfFileName(cn, name, primary));
                 string ldf = cmd.GetDBldfFileName(cn, name, log);
-                Assert.True(ldf.StartsWith(@"D:\Data\") && ldf.EndsWith(".ldf") && ldf.Contains(name + "_log"), ldf);
+                Assert.Equal(@"D:\Data\" + name + "_log.ldf", ldf);
                 Assert.Equal("", cmd.GetDBldfFileName(cn, name, "nolog"));
             }
         }

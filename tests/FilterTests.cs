@@ -293,6 +293,7 @@ namespace Tests
             view.UserFilters.Add(FilterTests.C(table["TimeValue"], Op.Between, new DateTime(2024, 3, 1), new DateTime(2024, 3, 20)));
             var ds = new DataSet();
             select.FillList(ds, view);
+            Assert.Same(ds.Tables["Table1"], InventoryValuationReport.InventoryValuation);
             Assert.Equal("B1 4 2.5 10, B2 10 1.25 12.5",
                 string.Join(", ", ds.Tables["Table1"].Rows.Cast<DataRow>().Select(r => $"{r["ItemLookupCode"]} {r["Quantity"]} {r["Cost"]:0.##} {r["Value"]:0.##}")));
         }

@@ -46,6 +46,15 @@ namespace Tests
             Assert.Equal("N", masks.AutoFindCode(ref mask, new Hashtable { { "N", 6 } }, ref pos, ref size, true));
             Assert.Equal((2, 6), (pos, size));
             Assert.Equal("", masks.AutoFindCode(ref mask, new Hashtable { { "N", 6 } }, ref pos, ref size, false));
+
+            // The earliest placeholder wins, also at position 0, whichever order the table gives the keys.
+            var two = new Hashtable { { "A", 1 }, { "B", 1 } };
+            foreach (var (m, first) in new[] { ("%A{2}-%B{3}", "A"), ("%B{3}-%A{2}", "B") })
+            {
+                mask = m;
+                Assert.Equal(first, masks.AutoFindCode(ref mask, two, ref pos, ref size, false));
+                Assert.Equal(0, pos);
+            }
         }
 
         [Fact]
