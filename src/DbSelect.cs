@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data.SqlClient;
 using System.Data;
+using System.Globalization;
 using System.Text;
 using MELDADEX.RMSPOP.Common;
 using System.Text.RegularExpressions;
@@ -123,7 +124,7 @@ namespace MELDADEX.RMSPOP.DB
             if (filter2.Length > 0)
             {
                 if (tableView.Query.Select.Contains("%FLTR_EXPR_AND%"))
-                    itemQuery = Regex.Replace(tableView.Query.Select, "%FLTR_EXPR_AND%", " AND " + filter2.ToString());
+                    itemQuery = Regex.Replace(tableView.Query.Select, "%FLTR_EXPR_AND%", " AND (" + filter2.ToString() + ")");
                 else
                     itemQuery = Regex.Replace(tableView.Query.Select, "%FLTR_EXPR%", " WHERE " + filter2.ToString());
             }
@@ -311,17 +312,21 @@ namespace MELDADEX.RMSPOP.DB
                 subquery.AppendFormat("ORDER BY {0}", tableView.SortColumn);
 
             // Strings get quotes and doubled single quotes: O'Brien becomes 'O''Brien'. Date
-            // values may be DateTime or the date text rrFilterSql gives Date columns. The last
-            // parameter goes first, so @f1 is never replaced inside @f10..@f19.
+            // values may be DateTime or the date text rrFilterSql gives Date columns. Booleans are
+            // written 1 and 0, numbers and dates in the invariant culture, so SQL Server reads them
+            // whatever the user's culture. The last parameter goes first, so @f1 is never replaced
+            // inside @f10..@f19.
             for (int i = parms.Count - 1; i >= 0; i--)
             {
                 SqlParameter parm = (SqlParameter)parms[i];
                 if (parm.DbType == DbType.String)
                     subquery.Replace(parm.ParameterName, "'" + Convert.ToString(parm.Value).Replace("'", "''") + "'");
                 else if (parm.DbType == DbType.DateTime || parm.DbType == DbType.Date)
-                    subquery.Replace(parm.ParameterName, "'" + Convert.ToDateTime(parm.Value).ToString("yyyy/MM/dd HH:mm:ss") + "'");
+                    subquery.Replace(parm.ParameterName, "'" + Convert.ToDateTime(parm.Value).ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'");
+                else if (parm.DbType == DbType.Boolean)
+                    subquery.Replace(parm.ParameterName, Convert.ToBoolean(parm.Value) ? "1" : "0");
                 else
-                    subquery.Replace(parm.ParameterName, Convert.ToString(parm.Value));
+                    subquery.Replace(parm.ParameterName, Convert.ToString(parm.Value, CultureInfo.InvariantCulture));
             }
 
             queryToGenerateSqlFileForLIstView = subquery.ToString();

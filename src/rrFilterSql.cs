@@ -520,9 +520,10 @@ namespace MELDADEX.RMSPOP.DB
             // append additional query filters if any
             if (tq.Query.Filters != null && tq.Query.Filters.Length > 0)
             {
+                // What is already there and the query's own filters are each kept in brackets
+                // and joined with AND.
                 if (objCRI.Length > 0)
-                    objCRI.Append(" AND ");
-                // The query's own filters are kept in their own brackets and joined with AND.
+                    objCRI.Insert(0, "(").Append(") AND ");
                 objCRI.AppendFormat("({0})", tq.Query.Filters);
             }
 

@@ -143,7 +143,7 @@ namespace Tests
             if (Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM Configuration")) == 0) db.Exec("INSERT INTO Configuration (StoreName) VALUES ('Shop')");
             db.Save(t => { cc.UpdateConfigurationNextAutoNumber(t, 1051); return 0; });
             Assert.Equal(1051, db.Save(t => cc.GetNextAutoAccountNumber(t)));
-            NewCustomer("999998"); NewCustomer("1000000"); NewCustomer("9999999X");
+            NewCustomer("999998"); NewCustomer("1000000"); NewCustomer("9999999X"); NewCustomer("00000000042");
             using (var cn = db.Open())
             using (var tran = cn.BeginTransaction())
             {

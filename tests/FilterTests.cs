@@ -2,6 +2,7 @@ using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
+using System.Globalization;
 using System.Text;
 using MELDADEX.RMSPOP.Common;
 using MELDADEX.RMSPOP.DB;
@@ -140,7 +141,7 @@ namespace Tests
             Assert.Equal("LEFT OUTER JOIN [Customer] ON A.[CustomerID] = [Customer].[ID] ", join.ToString());
 
             var tq = new rrTableQuery(new rrFilterQuery(journal, f)) { Query = new rrQuery("A.ID FROM Journal A", null, "A.StoreID = 0", "register;batch"), SortColumn = "A.ID", WithLimit = true, MaxRecords = 5 };
-            Assert.Equal("SELECT TOP 5 A.ID FROM Journal A  LEFT OUTER JOIN [Customer] ON A.[CustomerID] = [Customer].[ID] WHERE " + where + " AND (A.StoreID = 0) ORDER BY A.ID",
+            Assert.Equal("SELECT TOP 5 A.ID FROM Journal A  LEFT OUTER JOIN [Customer] ON A.[CustomerID] = [Customer].[ID] WHERE (" + where + ") AND (A.StoreID = 0) ORDER BY A.ID",
                 rrFilterSql.BuildSelect(tq).CommandText);
 
             var s = new rrFilterSelections { new rrFilterSelection(4, "Tools") { Selected = true }, new rrFilterSelection(5, "Paint") };
@@ -154,9 +155,15 @@ namespace Tests
         {
             DbSelect select = new DataAccess(session).Select;
             var view = new rrTableView(items) { Query = new rrQuery("A.ID FROM Item A", null, "A.Inactive = 0", null), SortColumn = "A.Price", WithLimit = true, MaxRecords = 50, DatabaseIndex = "IX_Price" };
-            view.SystFilters = new rrFilterConditions { C(items["LastSold"], Op.GreaterThan, "2024-03-01"), C(items["Description"], Op.Equals, "O'Brien") };
-            Assert.Equal("SELECT TOP 50 A.ID FROM Item A WITH ( INDEX( IX_Price ) )  WHERE (A.Inactive = 0) AND ((Convert(Date, A.[LastSold],101) > '2024/03/01 00:00:00') AND (A.[Description]= 'O''Brien')) ORDER BY A.Price",
-                select.FillListNew(new DataSet(), view));
+            view.SystFilters = new rrFilterConditions { C(items["LastSold"], Op.GreaterThan, "2024-03-01"), C(items["Description"], Op.Equals, "O'Brien"),
+                C(items["Price"], Op.Equals, 1.5m), C(new rrTableColumn("Inactive", "Inactive", rrTableColumnType.Boolean), Op.Equals, true) };
+            // SQL Server reads the literals the same whatever the user's culture.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            string literals = select.FillListNew(new DataSet(), view);
+            CultureInfo.CurrentCulture = culture;
+            Assert.Equal("SELECT TOP 50 A.ID FROM Item A WITH ( INDEX( IX_Price ) )  WHERE (A.Inactive = 0) AND ((Convert(Date, A.[LastSold],101) > '2024/03/01 00:00:00') AND (A.[Description]= 'O''Brien') AND (Convert(decimal(19,2),A.[Price])= 1.5) AND (A.[Inactive]= 1)) ORDER BY A.Price",
+                literals);
 
             for (int i = 1; i <= 11; i++)
                 view.UserFilters.Add(C(items["ItemLookupCode"], Op.Equals, "V" + i, null, i > 1));
@@ -237,13 +244,26 @@ namespace Tests
             Assert.Equal("B3", Codes(report, "Report"));
 
             db.Exec("INSERT INTO Customer (AccountNumber, FirstName) VALUES ('1', 'Ann'), ('2', 'Bob')");
-            db.Exec("INSERT INTO Journal (BatchNumber, ReferenceID, CustomerID) VALUES (1, 11, 1), (1, 12, 2), (1, 13, 1)");
+            db.Exec("INSERT INTO Register (Number) VALUES (1), (2)");
+            db.Exec("INSERT INTO Journal (BatchNumber, ReferenceID, CustomerID, RegisterID) VALUES (1, 11, 1, 1), (1, 12, 2, 2), (1, 13, 1, 1)");
             rrTable journal = new TableSchema(null)["journallist"];
             var list = new rrTableView(journal) { Query = new rrQuery("A.ReferenceID FROM Journal A"), SortColumn = "A.ReferenceID" };
             list.UserFilters.Add(FilterTests.C(journal["FirstName"], Op.Equals, "Ann"));
-            var ds2 = new DataSet();
-            select.FillList(ds2, list);
-            Assert.Equal("11,13", string.Join(",", ds2.Tables["Journal"].Rows.Cast<DataRow>().Select(r => r[0])));
+            Func<string> refs = () => { var ds2 = new DataSet(); select.FillList(ds2, list); return string.Join(",", ds2.Tables["Journal"].Rows.Cast<DataRow>().Select(r => r[0])); };
+            Assert.Equal("11,13", refs());
+            list.UserFilters.Add(FilterTests.C(journal["Register"], Op.Equals, 2, null, true));
+            Assert.Equal("11,12,13", refs());
+
+            // The query's own filter holds for every OR group of the user's.
+            var tq = new rrTableQuery(new rrFilterQuery(journal, list.UserFilters)) { Query = new rrQuery("A.ReferenceID FROM Journal A", null, "A.ReferenceID <> 13", null), SortColumn = "A.ReferenceID" };
+            using (var cn = db.Open())
+            using (SqlCommand cm = rrFilterSql.BuildSelect(tq))
+            {
+                cm.Connection = cn;
+                var found = new DataTable();
+                new SqlDataAdapter(cm).Fill(found);
+                Assert.Equal("11,12", string.Join(",", found.Rows.Cast<DataRow>().Select(r => r[0])));
+            }
         }
 
         [Fact]
@@ -252,6 +272,12 @@ namespace Tests
             var view = new rrTableView(items) { Query = new rrQuery("A.ID, A.ItemLookupCode FROM Item A %FLTR_EXPR%"), SortColumn = "A.ID" };
             view.SystFilters = new rrFilterConditions { FilterTests.C(new rrTableColumn("DepartmentID", "Dept", rrTableColumnType.Integer) { ColNotDisplayble = true }, Op.Equals, 2) };
             view.UserFilters.Add(FilterTests.C(new rrTableColumn("Price", "Price", rrTableColumnType.Decimal) { ColNotDisplayble = true }, Op.GreaterThan, 2m));
+            Assert.Equal("B3", Fill(view));
+
+            // Inserted after the template's own condition, an OR group keeps to its brackets.
+            view.Query = new rrQuery("A.ID, A.ItemLookupCode FROM Item A WHERE A.DepartmentID > 1 %FLTR_EXPR_AND%");
+            view.SystFilters.Clear();
+            view.UserFilters.Add(FilterTests.C(new rrTableColumn("Price", "Price", rrTableColumnType.Decimal) { ColNotDisplayble = true }, Op.LessThan, 2m, null, true));
             Assert.Equal("B3", Fill(view));
         }
 

@@ -608,6 +608,7 @@ CREATE TABLE [dbo].[Journal] (
     [OrderHistoryID] int NULL DEFAULT (0),
     [CashierID] int NULL DEFAULT (0),
     [CustomerID] int NULL DEFAULT (0),
+    [RegisterID] int NULL DEFAULT (0),
     [Time] datetime NULL DEFAULT (getdate()),
     [ReceiptText] nvarchar(max) NULL,
     [ReceiptCompressed] varbinary(max) NULL,
