@@ -32,6 +32,16 @@ namespace Tests
     {
         public readonly string Name = "T" + Guid.NewGuid().ToString("N").Substring(0, 12);
 
+        /// <summary>Created on master, as on a server, before anything uses it.</summary>
+        public Db()
+        {
+            using (var cn = new SqlConnection(new SqlConnectionStringBuilder(ConnectionString) { InitialCatalog = "master" }.ConnectionString))
+            {
+                cn.Open();
+                new SqlCommand("CREATE DATABASE [" + Name + "]", cn).ExecuteNonQuery();
+            }
+        }
+
         public dbConnection Connection => new dbConnection { Server = "127.0.0.1," + StandIn.Port, Database = Name, User = "sa", Password = "x" };
 
         public string ConnectionString => Connection.ToString();

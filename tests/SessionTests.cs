@@ -11,12 +11,15 @@ namespace Tests
         public SessionTests(Db db) { this.db = db; }
 
         [Fact]
-        public void TestConnection_TrueForTheServerFalseWhereNothingListens()
+        public void TestConnection_TrueForTheServerFalseWhereNothingListensOrNoSuchDatabase()
         {
             Assert.True(DataAccess.TestConnection(db.Connection));
             DataAccess.TestConnectionRaw(db.Connection);
             var nowhere = new dbConnection { Server = "127.0.0.1,1", Database = db.Name, User = "sa", Password = "x" };
             Assert.False(DataAccess.TestConnection(nowhere));
+            var mistyped = db.Connection;
+            mistyped.Database = db.Name + "X";
+            Assert.False(DataAccess.TestConnection(mistyped));
         }
 
         [Fact]

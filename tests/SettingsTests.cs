@@ -70,6 +70,11 @@ namespace Tests
                     Assert.Equal(1, db.Scalar("SELECT COUNT(*) FROM Configuration"));
                     Assert.Equal(saved, read(Store()));
                 }
+
+            // A phone number longer than its column is refused and nothing is saved.
+            c.StorePhone = "+44 113 496 0000 extension 12";
+            Assert.Equal(0, db.Save(t => cc.InsertIntoConfiguration_Store(t, c)));
+            Assert.Equal("0113", db.Scalar("SELECT StorePhone FROM Configuration"));
         }
 
         [Fact]
@@ -133,8 +138,8 @@ namespace Tests
             var cc = db.Access().DO.CommandConfiguration;
             db.Exec("DELETE FROM CONFIGURATIONEXT");
             using (var cn = db.Open()) Assert.Null(cc.GetConfigurationExtData(cn));
-            db.Save(t => { cc.SaveConfigurationExt(t, "<Configuration><CentralMode>1</CentralMode><ServerURL>http://hub</ServerURL><DoNotAllowNegativeTendering>2</DoNotAllowNegativeTendering></Configuration>"); return 0; });
-            using (var cn = db.Open()) Assert.Equal(Tuple.Create("http://hub", 1, 0), cc.GetConfigurationExtData(cn));
+            db.Save(t => { cc.SaveConfigurationExt(t, "<Configuration><CentralMode>1</CentralMode><ServerURL>http://hub?a=1&amp;b=2</ServerURL><DoNotAllowNegativeTendering>2</DoNotAllowNegativeTendering></Configuration>"); return 0; });
+            using (var cn = db.Open()) Assert.Equal(Tuple.Create("http://hub?a=1&amp;b=2", 1, 0), cc.GetConfigurationExtData(cn));
 
             var m = new ConfigurationModelExt { CentralMode = 0, ServerURL = "http://store", DoNotAllowNegativeTendering = 1, IsForceUpdate = 1, HubURL = "http://hq", CodeRandomWeightEAN13 = "21" };
             db.Save(t => { cc.SaveConfigurationExtXmlData(t, m); cc.SaveConfigurationExtRandomWeightXmlData(t, m); return 0; });

@@ -24,11 +24,12 @@ namespace SqlServerStandIn
 
         internal string DataFolder => folder;
 
-        /// <summary>null/empty -> master. A database with no file yet is made from the model script.</summary>
+        /// <summary>null/empty -> master. The system databases always exist; any other must have been created (4060 as a login's error).</summary>
         public EngineSession Open(string database)
         {
             if (string.IsNullOrWhiteSpace(database)) database = "master";
-            string path = Ensure(database, null);
+            string path = SystemDatabases.Contains(database, StringComparer.OrdinalIgnoreCase) ? Ensure(database, null) : Find(database)
+                ?? throw new TSqlError(4060, "Cannot open database \"" + database + "\" requested by the login. The login failed.", 11);
             return new EngineSession(this, NameOf(path), path);
         }
 

@@ -418,7 +418,7 @@ namespace SqlServerStandIn
             var nodes = XmlNodes(xml, path);
             if (nodes == null) return null;
             var sb = new StringBuilder();
-            foreach (XmlNode n in nodes) sb.Append(n is XmlText or XmlAttribute ? n.Value : n.OuterXml);
+            foreach (XmlNode n in nodes) sb.Append(n is XmlAttribute ? n.Value : n.OuterXml);
             return sb.ToString();
         }
     }

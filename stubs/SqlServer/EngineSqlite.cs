@@ -114,6 +114,9 @@ namespace SqlServerStandIn
                 return new TSqlError(2627, "Violation of PRIMARY KEY or UNIQUE KEY constraint on '" + m.Groups[2].Value + "'. Cannot insert duplicate key in object 'dbo." + m.Groups[1].Value + "'.", 14);
             if ((m = Regex.Match(msg, @"^NOT NULL constraint failed: ([^.]+)\.(.+)$")).Success)
                 return new TSqlError(515, "Cannot insert the value NULL into column '" + m.Groups[2].Value + "', table 'dbo." + m.Groups[1].Value + "'; column does not allow nulls. INSERT fails.");
+            if ((m = Regex.Match(msg, @"^CHECK constraint failed: 2628:(.*):(.+)$")).Success)
+                return new TSqlError(2628, "String or binary data would be truncated in table '" + System.IO.Path.GetFileNameWithoutExtension(raw.sqlite3_db_filename(db, "main").utf8_to_string())
+                    + ".dbo." + m.Groups[1].Value + "', column '" + m.Groups[2].Value + "'.");
             if ((m = Regex.Match(msg, @"^(?:table|index|view) (?:""?)(.+?)(?:""?) already exists$")).Success)
                 return new TSqlError(2714, "There is already an object named '" + m.Groups[1].Value + "' in the database.");
             if ((m = Regex.Match(msg, @"^ambiguous column name: (.+)$")).Success)

@@ -320,7 +320,7 @@ namespace SqlServerStandIn
 
         // ---------- DDL
 
-        string ColumnDef(ColumnDefinition c, Translator tr, bool identityKey, bool pk, string dflt, bool alter)
+        string ColumnDef(string table, ColumnDefinition c, Translator tr, bool identityKey, bool pk, string dflt, bool alter)
         {
             string name = Q(c.ColumnIdentifier.Value);
             if (c.ComputedColumnExpression != null) return name + " AS (" + tr.Emit(c.ComputedColumnExpression) + ")";
@@ -335,6 +335,9 @@ namespace SqlServerStandIn
             if (c.Constraints.OfType<UniqueConstraintDefinition>().Any(u => !u.IsPrimaryKey)) sb.Append(" UNIQUE");
             if (dflt != null) sb.Append(" DEFAULT (" + dflt + ")");
             if (SqlTypes.IsText(t)) sb.Append(" COLLATE " + TFunc.Collation);
+            // a value longer than its column is refused (2628), as SQL Server does; trailing blanks may go
+            if (t.Size > 0 && Translator.TypeText(c.DataType).Split('(')[0] is "char" or "varchar" or "nchar" or "nvarchar" or "binary" or "varbinary")
+                sb.Append(" CONSTRAINT " + Q("2628:" + table + ":" + c.ColumnIdentifier.Value) + " CHECK (length(" + (SqlTypes.IsString(t) ? "rtrim(" + name + ", ' ')" : name) + ") <= " + t.Size + ")");
             return sb.ToString();
         }
 
@@ -358,7 +361,7 @@ namespace SqlServerStandIn
             foreach (var c in def.ColumnDefinitions)
             {
                 bool isPk = singlePk && pk[0].Equals(c.ColumnIdentifier.Value, StringComparison.OrdinalIgnoreCase);
-                parts.Add(ColumnDef(c, tr, c == idCol, isPk, defaults.TryGetValue(c.ColumnIdentifier.Value, out var d) ? d : null, false));
+                parts.Add(ColumnDef(table, c, tr, c == idCol, isPk, defaults.TryGetValue(c.ColumnIdentifier.Value, out var d) ? d : null, false));
             }
             if (pk != null && !pkIsId && !singlePk) parts.Add((idCol != null ? "UNIQUE (" : "PRIMARY KEY (") + string.Join(", ", pk.Select(Q)) + ")");
             foreach (var u in def.TableConstraints.OfType<UniqueConstraintDefinition>().Where(u => !u.IsPrimaryKey))
@@ -384,7 +387,7 @@ namespace SqlServerStandIn
             var tr = new Translator(this, st);
             string table = st.SchemaObjectName.BaseIdentifier.Value;
             foreach (var c in st.Definition.ColumnDefinitions)
-                Sq.Exec(Db, "ALTER TABLE " + Q(table) + " ADD COLUMN " + ColumnDef(c, tr, false, false, null, true));
+                Sq.Exec(Db, "ALTER TABLE " + Q(table) + " ADD COLUMN " + ColumnDef(table, c, tr, false, false, null, true));
             foreach (var d in st.Definition.TableConstraints.OfType<DefaultConstraintDefinition>().Where(d => d.Column != null))
                 if (DefaultOf(table, d.Column.Value) == "NULL")
                 {
@@ -503,7 +506,7 @@ namespace SqlServerStandIn
         {
             var tr = new Translator(this, st);
             string name = st.Body.VariableName.Value.ToLowerInvariant();
-            var parts = st.Body.Definition.ColumnDefinitions.Select(c => ColumnDef(c, tr, c.IdentityOptions != null, false, null, false)).ToList();
+            var parts = st.Body.Definition.ColumnDefinitions.Select(c => ColumnDef(name, c, tr, c.IdentityOptions != null, false, null, false)).ToList();
             Sq.Exec(Db, "DROP TABLE IF EXISTS temp." + Q(name));
             Sq.Exec(Db, "CREATE TEMP TABLE " + Q(name) + " (" + string.Join(", ", parts) + ")");
             tableVars.Add(name);

@@ -1,8 +1,8 @@
-// SQL Server stand-in (stubs/): not a SQL Server. Command line: --port 1433 --data <folder> --model <script.sql>
+// SQL Server stand-in (stubs/): not a SQL Server. Command line: --port 1433 --data <folder> --model <script.sql> [--create <database>]
 using SqlServerStandIn;
 
 int port = 1433;
-string data = "data", model = null;
+string data = "data", model = null, create = null;
 for (int i = 0; i + 1 < args.Length; i += 2)
 {
     switch (args[i])
@@ -10,10 +10,13 @@ for (int i = 0; i + 1 < args.Length; i += 2)
         case "--port": port = int.Parse(args[i + 1]); break;
         case "--data": data = args[i + 1]; break;
         case "--model": model = args[i + 1]; break;
-        default: Console.Error.WriteLine("usage: --port <n> --data <folder> --model <script.sql>"); return 2;
+        case "--create": create = args[i + 1]; break;
+        default: Console.Error.WriteLine("usage: --port <n> --data <folder> --model <script.sql> [--create <database>]"); return 2;
     }
 }
 
+// a database named at start is made from the model script when it is missing, as CREATE DATABASE would
+if (create != null) new Engine(data, model).Ensure(create, null);
 using var server = new StandInServer(port, data, model);
 server.Start();
 Console.WriteLine($"listening on 127.0.0.1:{server.Port}");
