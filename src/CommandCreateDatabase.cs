@@ -101,7 +101,7 @@ namespace MELDADEX.RMSPOP.DB
             string FileG = FileSizeValue(dictionary["FileGrowth"], "FileGrowth");
             string MAx = FileSizeValue(dictionary["MaxSize"], "MaxSize");
             string primary = DBName;
-            string log = DBName + "_log";
+            string log = "[" + DBName + "_log]";
             string mdfFilename = Path + "\\" + primary + ".mdf";
             string ldfFilename = Path + "\\" + log + ".ldf";
 

@@ -69,16 +69,9 @@ namespace MELDADEX.RMSPOP.DB
 			// SQL.
 			cmdTitleDisplay.CommandText = cmdTitleDisplay.CommandText + " Where ID in (" + strTitleID + ")";
 			SqlDataAdapter da = new SqlDataAdapter(cmdTitleDisplay);
-			try
-			{
-				da.Fill(ds);
-			}
-			finally
-			{
-				// Restore the base text, even when Fill fails, so the next call does not append a
-				// second WHERE to this one.
-				cmdTitleDisplay.CommandText = orgSql;
-			}
+			da.Fill(ds);
+			// Restore the base text so the next call does not append a second WHERE to this one.
+			cmdTitleDisplay.CommandText = orgSql;
 			return ds;
 		}
 

@@ -59,17 +59,11 @@ namespace MELDADEX.RMSPOP.DB
                         }
 
                         SqlDataAdapter da = new SqlDataAdapter(this.cmdSelectMatrixDimensionByFilter);
-                        try
-                        {
-                                da.Fill(ds);
-                        }
-                        finally
-                        {
-                                // The command is a shared field, so its text must be restored after
-                                // Fill, also when Fill fails; otherwise every later call would append
-                                // another WHERE clause to the one left behind.
-                                this.cmdSelectMatrixDimensionByFilter.CommandText = cmdTextBackup;
-                        }
+                        da.Fill(ds);
+                        // The command is a shared field, so its text must be restored after Fill;
+                        // otherwise every later call would append another WHERE clause to the one
+                        // left behind.
+                        this.cmdSelectMatrixDimensionByFilter.CommandText = cmdTextBackup;
                         return ds;
                 }
 
@@ -107,16 +101,10 @@ namespace MELDADEX.RMSPOP.DB
 
                         }
                         SqlDataAdapter da = new SqlDataAdapter(this.cmdSelectDimDetailByFilter);
-                        try
-                        {
-                                da.Fill(ds);
-                        }
-                        finally
-                        {
-                                // The appended WHERE clause is removed here, also when Fill fails,
-                                // so the next call starts from the base SELECT.
-                                this.cmdSelectDimDetailByFilter.CommandText = cmdTextBackup;
-                        }
+                        da.Fill(ds);
+                        // The appended WHERE clause is removed here so the next call starts from
+                        // the base SELECT.
+                        this.cmdSelectDimDetailByFilter.CommandText = cmdTextBackup;
                         return ds;
                 }
 

@@ -178,18 +178,11 @@ namespace MELDADEX.RMSPOP.DB
             cmdSelectLotMatrixItemPreview.CommandText = cmdSelectLotMatrixItemPreview.CommandText + " WHERE Item.ID in (" + string.Join(", ", names) + ")";
             DataSet ds = new DataSet();
             SqlDataAdapter sda = new SqlDataAdapter(cmdSelectLotMatrixItemPreview);
-            try
-            {
-                sda.Fill(ds);
-            }
-            finally
-            {
-                // The base text and the empty parameter list are put back, also when Fill fails,
-                // so the next call appends its filter to the base query again and not to this
-                // call's filtered text.
-                cmdSelectLotMatrixItemPreview.CommandText = _OldCommanText;
-                cmdSelectLotMatrixItemPreview.Parameters.Clear();
-            }
+            sda.Fill(ds);
+            // The base text and the empty parameter list are put back, so the next call appends
+            // its filter to the base query again and not to this call's filtered text.
+            cmdSelectLotMatrixItemPreview.CommandText = _OldCommanText;
+            cmdSelectLotMatrixItemPreview.Parameters.Clear();
             return ds;
         }
         #endregion

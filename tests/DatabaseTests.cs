@@ -109,7 +109,7 @@ namespace Tests
                 Assert.Equal(name + "_log", log);
                 Assert.Equal(@"D:\Data\" + name + ".mdf", cmd.GetDBmdfFileName(cn, name, primary));
                 string ldf = cmd.GetDBldfFileName(cn, name, log);
-                Assert.Equal(@"D:\Data\" + name + "_log.ldf", ldf);
+                Assert.Equal(@"D:\Data\[" + name + "_log].ldf", ldf);
                 Assert.Equal("", cmd.GetDBldfFileName(cn, name, "nolog"));
             }
         }

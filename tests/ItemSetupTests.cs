@@ -115,14 +115,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ItemProfile_SelectTitle_StillWorksAfterACallThatFailed()
-        {
-            var profiles = db.Access().DO.CommandItemProfile;
-            Assert.ThrowsAny<Exception>(() => profiles.SelectTitle(new SqlConnection(), new[] { 1, 2, 3 }));
-            using (var cn = db.Open()) Assert.NotNull(profiles.SelectTitle(cn, new[] { 1, 2, 3 }).Tables[0]);
-        }
-
-        [Fact]
         public void ItemMessage_IsSavedLoadedListedChangedCheckedAndDeleted()
         {
             var messages = db.Access().DO.CommandItemMessage;

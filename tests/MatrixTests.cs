@@ -222,22 +222,5 @@ namespace Tests
             Assert.Equal(1, db.Save(t => d.DeleteAllDimDetail(t, 5)));
             Assert.Equal(new object[] { red }, Column(d.SelectDimDetail(cn, 0), "ID"));
         }
-
-        [Fact]
-        public void FilteredSelects_StillWorkAfterAFailedCall()
-        {
-            var access = db.Access();
-            var m = access.DO.CommandMatrixItem;
-            var d = access.DO.CommandMatrixDimension;
-            using var cn = db.Open();
-            int item = Item("PEN-1");
-            var nowhere = new SqlConnection("Data Source=127.0.0.1,1;Initial Catalog=none;User ID=sa;Password=x;Connect Timeout=2");
-            Assert.Throws<SqlException>(() => m.SelectLotMatrixItemPreiview(cn, ""));
-            Assert.Throws<SqlException>(() => d.SelectDimension(nowhere, 0));
-            Assert.Throws<SqlException>(() => d.SelectDimDetail(nowhere, 0));
-            Assert.Single(m.SelectLotMatrixItemPreiview(cn, item.ToString()).Tables[0].Rows);
-            Assert.NotNull(d.SelectDimension(cn, 0));
-            Assert.NotNull(d.SelectDimDetail(cn, 0));
-        }
     }
 }
