@@ -48,8 +48,8 @@ namespace MELDADEX.RMSPOP.DB
                                                     " Select ID ,Code , Name From Category "
                                             );
 
-            // Each row is appended to whatever _List already holds; the list is never cleared
-            // here.
+            // The list is cleared first, so each load replaces what _List held before.
+            _List.Clear();
             for (int i = 0; i <= myDS.Tables[0].Rows.Count - 1; i++)
             {
                 DataRow myDR = myDS.Tables[0].Rows[i];
@@ -96,8 +96,7 @@ namespace MELDADEX.RMSPOP.DB
         {
             recLookup recT;
 
-            // Returns null when no category has this ID, and throws if two entries share it, which
-            // happens after LoadAllCategories has run twice.
+            // Returns null when no category has this ID, and throws if two entries share it.
             recT = this._List.SingleOrDefault(item => item.ID == ID);
 
             return recT;

@@ -253,6 +253,7 @@ namespace Tests
             SessionRMS session = db.Access().Session;
             var categories = new Categories(session);
             categories.LoadAllCategories();
+            categories.LoadAllCategories();
             var departments = new Departments(session);
             departments.LoadAllDepartments();
             Assert.Equal(("LC", "Seeds"), (categories.Search(cat).Code, categories.Search(cat).Name));
