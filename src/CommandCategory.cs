@@ -70,7 +70,7 @@ public class CommandCategory: System.ComponentModel.Component
         cmdInsertCategory.Parameters["@DepartmentID"].Value = Convert.ToInt32(hsCat["DepartmentID"]);
         cmdInsertCategory.Parameters["@Code"].Value = Convert.ToString(hsCat["Code"]);
         cmdInsertCategory.Parameters["@Name"].Value = Convert.ToString(hsCat["Name"]);
-        // The command inserts, then selects Ident_Current('Category'); ExecuteScalar takes that
+        // The command inserts, then selects Scope_Identity(); ExecuteScalar takes that
         // first value, a decimal, which is converted to int.
         object identity = Convert.ToInt32(cmdInsertCategory.ExecuteScalar());
         int identityvalue = (int)identity;
@@ -178,7 +178,7 @@ WHERE     (ID = @ID)";
         // cmdInsertCategory
         // 
         this.cmdInsertCategory.CommandText = @"Insert Into Category (DepartmentID , Name , Code) Values( @DepartmentID, @Name ,@Code)
-Select Ident_Current('Category')";
+Select Scope_Identity()";
         this.cmdInsertCategory.Connection = this.sqlConnection;
         this.cmdInsertCategory.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] {
                                                                                               new System.Data.SqlClient.SqlParameter("@DepartmentID", System.Data.SqlDbType.Int, 4, "DepartmentID"),
