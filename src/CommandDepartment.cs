@@ -107,7 +107,7 @@ namespace MELDADEX.RMSPOP.DB {
 			cmdInsertDepartment.Transaction = tran ;
 			cmdInsertDepartment.Parameters["@Code"].Value  = Convert.ToString(hsDept["Code"]);
 			cmdInsertDepartment.Parameters["@Name"].Value = Convert.ToString(hsDept["Name"]);			
-			// Ident_current returns a numeric value, so it is converted to int here. A missing
+			// SCOPE_IDENTITY returns a numeric value, so it is converted to int here. A missing
 			// Code or Name is inserted as an empty string.
 			objResult=Convert.ToInt32(cmdInsertDepartment.ExecuteScalar());
 					
@@ -255,7 +255,7 @@ namespace MELDADEX.RMSPOP.DB {
 			// 
 			// cmdInsertDepartment
 			// 
-			this.cmdInsertDepartment.CommandText = "INSERT INTO Department\r\n                      (Code, Name)\r\nVALUES     (@Code,@Name)\r\n                          SELECT     Ident_current('Department')";
+			this.cmdInsertDepartment.CommandText = "INSERT INTO Department\r\n                      (Code, Name)\r\nVALUES     (@Code,@Name)\r\n                          SELECT     SCOPE_IDENTITY()";
 			this.cmdInsertDepartment.Connection = this.conn;
 			this.cmdInsertDepartment.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] {
             new System.Data.SqlClient.SqlParameter("@Code", System.Data.SqlDbType.NVarChar, 17, "code"),
