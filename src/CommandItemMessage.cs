@@ -105,9 +105,9 @@ namespace MELDADEX.RMSPOP.DB
 	        cmdInsertItemMessage.Parameters["@AgeLimit"].Value = hsMessage["AgeLimit"];
 	        cmdInsertItemMessage.Parameters["@Message"].Value = hsMessage["Message"];
             
-            // Ident_Current comes back as a decimal, so Convert.ToInt32 is needed where a direct
-            // (int) cast would throw. The value is the table's current identity, not a row count,
-            // even though it is stored in rowsAffected.
+            // Scope_Identity comes back as a decimal, so Convert.ToInt32 is needed where a direct
+            // (int) cast would throw. The value is the identity of the row just inserted, not a row
+            // count, even though it is stored in rowsAffected.
             object result=Convert.ToInt32(cmdInsertItemMessage.ExecuteScalar());
 	        rowsAffected=(int)result;
 	        
@@ -353,7 +353,7 @@ namespace MELDADEX.RMSPOP.DB
 			// cmdInsertItemMessage
 			// 
 			this.cmdInsertItemMessage.CommandText = "INSERT INTO ItemMessage\r\n                      (Title, AgeLimit, Message)\r\nVALUES " +
-    "    (@Title,@AgeLimit,@Message)\r\nSelect Ident_Current(\'ItemMessage\')";
+    "    (@Title,@AgeLimit,@Message)\r\nSelect Scope_Identity()";
 			this.cmdInsertItemMessage.Connection = this.sqlConnection;
 			this.cmdInsertItemMessage.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] {
             new System.Data.SqlClient.SqlParameter("@Title", System.Data.SqlDbType.NVarChar, 30, "Title"),
