@@ -68,10 +68,16 @@ namespace MELDADEX.RMSPOP.DB
 			// integers go into this text, so nothing but digits, commas and minus signs reach the
 			// SQL.
 			cmdTitleDisplay.CommandText = cmdTitleDisplay.CommandText + " Where ID in (" + strTitleID + ")";
-			SqlDataAdapter da = new SqlDataAdapter(cmdTitleDisplay);
-			da.Fill(ds);
-			// Restore the base text so the next call does not append a second WHERE to this one.
-			cmdTitleDisplay.CommandText = orgSql;
+			try
+			{
+				SqlDataAdapter da = new SqlDataAdapter(cmdTitleDisplay);
+				da.Fill(ds);
+			}
+			finally
+			{
+				// Restore the base text so the next call does not append a second WHERE to this one.
+				cmdTitleDisplay.CommandText = orgSql;
+			}
 			return ds;
 		}
 
