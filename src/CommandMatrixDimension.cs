@@ -59,11 +59,17 @@ namespace MELDADEX.RMSPOP.DB
                         }
 
                         SqlDataAdapter da = new SqlDataAdapter(this.cmdSelectMatrixDimensionByFilter);
-                        da.Fill(ds);
-                        // The command is a shared field, so its text must be restored after Fill;
-                        // otherwise every later call would append another WHERE clause to the one
-                        // left behind.
-                        this.cmdSelectMatrixDimensionByFilter.CommandText = cmdTextBackup;
+                        try
+                        {
+                                da.Fill(ds);
+                        }
+                        finally
+                        {
+                                // The command is a shared field, so its text must be restored after Fill;
+                                // otherwise every later call would append another WHERE clause to the one
+                                // left behind.
+                                this.cmdSelectMatrixDimensionByFilter.CommandText = cmdTextBackup;
+                        }
                         return ds;
                 }
 
@@ -101,10 +107,16 @@ namespace MELDADEX.RMSPOP.DB
 
                         }
                         SqlDataAdapter da = new SqlDataAdapter(this.cmdSelectDimDetailByFilter);
-                        da.Fill(ds);
-                        // The appended WHERE clause is removed here so the next call starts from
-                        // the base SELECT.
-                        this.cmdSelectDimDetailByFilter.CommandText = cmdTextBackup;
+                        try
+                        {
+                                da.Fill(ds);
+                        }
+                        finally
+                        {
+                                // The appended WHERE clause is removed here so the next call starts from
+                                // the base SELECT.
+                                this.cmdSelectDimDetailByFilter.CommandText = cmdTextBackup;
+                        }
                         return ds;
                 }
 
@@ -120,7 +132,7 @@ namespace MELDADEX.RMSPOP.DB
                         this.cmdInsertMatrixDimension.Parameters["@Title"].Value = hsMDim["Title"];
                         this.cmdInsertMatrixDimension.Parameters["@Type"].Value = hsMDim["Type"];
 
-                        // IDENT_CURRENT returns a numeric value, so it is converted first; for
+                        // SCOPE_IDENTITY returns a numeric value, so it is converted first; for
                         // example, a decimal 42 becomes the int 42 returned as the new row's ID.
                         object scalarResult = System.Convert.ToInt32(this.cmdInsertMatrixDimension.ExecuteScalar());
                         int paramID = (int)scalarResult;
@@ -298,7 +310,7 @@ namespace MELDADEX.RMSPOP.DB
                         // 
                         // cmdInsertMatrixDimension
                         // 
-                        this.cmdInsertMatrixDimension.CommandText = "INSERT INTO ICW_Dimension\r\n                         (Title, Type, HQID)\r\nVALUES        (@Title,@Type,@HQID);  \r\nSELECT     Ident_current('ICW_Dimension');     \r\n";
+                        this.cmdInsertMatrixDimension.CommandText = "INSERT INTO ICW_Dimension\r\n                         (Title, Type, HQID)\r\nVALUES        (@Title,@Type,@HQID);  \r\nSELECT     SCOPE_IDENTITY();     \r\n";
                         this.cmdInsertMatrixDimension.Connection = this.conMELDADEX;
                         this.cmdInsertMatrixDimension.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] { new System.Data.SqlClient.SqlParameter("@Title", System.Data.SqlDbType.NVarChar, 20, "Title"), new System.Data.SqlClient.SqlParameter("@Type", System.Data.SqlDbType.Int, 4, "Type"), new System.Data.SqlClient.SqlParameter("@HQID", System.Data.SqlDbType.Int, 4, "HQID") });
                         // 
