@@ -177,12 +177,18 @@ namespace MELDADEX.RMSPOP.DB
             // is appended to it. Example: "3, 7" appends " WHERE Item.ID in (@ItemID0, @ItemID1)".
             cmdSelectLotMatrixItemPreview.CommandText = cmdSelectLotMatrixItemPreview.CommandText + " WHERE Item.ID in (" + string.Join(", ", names) + ")";
             DataSet ds = new DataSet();
-            SqlDataAdapter sda = new SqlDataAdapter(cmdSelectLotMatrixItemPreview);
-            sda.Fill(ds);
-            // The base text and the empty parameter list are put back, so the next call appends
-            // its filter to the base query again and not to this call's filtered text.
-            cmdSelectLotMatrixItemPreview.CommandText = _OldCommanText;
-            cmdSelectLotMatrixItemPreview.Parameters.Clear();
+            try
+            {
+                SqlDataAdapter sda = new SqlDataAdapter(cmdSelectLotMatrixItemPreview);
+                sda.Fill(ds);
+            }
+            finally
+            {
+                // The base text and the empty parameter list are put back, so the next call appends
+                // its filter to the base query again and not to this call's filtered text.
+                cmdSelectLotMatrixItemPreview.CommandText = _OldCommanText;
+                cmdSelectLotMatrixItemPreview.Parameters.Clear();
+            }
             return ds;
         }
         #endregion
@@ -245,7 +251,7 @@ namespace MELDADEX.RMSPOP.DB
             cmdInsertDimension.Transaction = tran;
             cmdInsertDimension.Parameters["@DimensionName"].Value = hsDim["DimensionName"];
             cmdInsertDimension.Parameters["@Description"].Value = hsDim["Description"];
-            // The insert batch ends with SELECT Ident_Current('Dimension'), which comes back as a
+            // The insert batch ends with SELECT SCOPE_IDENTITY(), which comes back as a
             // decimal. Convert.ToInt32 turns it into an int before the unboxing cast.
             object oVal = Convert.ToInt32(cmdInsertDimension.ExecuteScalar());
             int dimID = (Int32)oVal;
@@ -1043,7 +1049,7 @@ namespace MELDADEX.RMSPOP.DB
             // 
             this.cmdInsertDimension.CommandText = @"Insert Into Dimension(DimensionName , Description) Values
 (@DimensionName ,@Description)
-Select Ident_Current('Dimension')";
+Select SCOPE_IDENTITY()";
             this.cmdInsertDimension.Connection = this.conUpdateMatrixItem;
             this.cmdInsertDimension.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] {
             new System.Data.SqlClient.SqlParameter("@DimensionName", System.Data.SqlDbType.NVarChar, 40, "DimensionName"),

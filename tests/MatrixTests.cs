@@ -71,6 +71,7 @@ namespace Tests
             Assert.True(m.IsDuplicateLookupCode(cn, "POLOSMALL", id));
             DataSet dup = m.SelectDuplicateLookupCodes(cn, "'POLO', N'POLO-S', 'POLOSMALL', 'NONE'");
             Assert.Equal(new object[] { "POLO", "POLO-S", "POLOSMALL" }, Column(dup, "ItemLookupCode").OrderBy(c => c));
+            Assert.ThrowsAny<SqlException>(() => m.SelectLotMatrixItemPreiview(cn, ""));
             Assert.Equal(new object[] { "POLO-S" }, Column(m.SelectLotMatrixItemPreiview(cn, item.ToString()), "ItemLookupCode"));
 
             Assert.Equal(1, db.Save(t => m.DeleteFromItemClass(t, id)));
