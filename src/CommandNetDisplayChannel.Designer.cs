@@ -187,7 +187,7 @@ namespace MELDADEX.RMSPOP.DB
 			//
 			this.spInsertNetDiplayChannel.CommandText = "INSERT INTO NetDisplayChannel\r\n                         (Name, ShowCurrentItem" +
 				", LastUpdated)\r\nVALUES        (@Name,@ShowCurrentItem,@LastUpdated); \r\nSELECT   " +
-				"     Ident_current(\'NetDisplayChannel\')";
+				"     SCOPE_IDENTITY()";
 			this.spInsertNetDiplayChannel.Connection = this.sqlconRma20055NET;
 			this.spInsertNetDiplayChannel.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] {
 				new System.Data.SqlClient.SqlParameter("@Name", System.Data.SqlDbType.NVarChar, 50, "Name"),
