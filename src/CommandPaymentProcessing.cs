@@ -393,7 +393,7 @@ namespace MELDADEX.RMSPOP.DB
             // 
             // sqlInsertPSProfile
             // 
-            this.sqlInsertPSProfile.CommandText = "INSERT INTO PSEFTPROFILE\r\n                         (PROCESSORTYPE)\r\nVALUES        (@PROCESSORTYPE)";
+            this.sqlInsertPSProfile.CommandText = "INSERT INTO PSEFTPROFILE\r\n                         (PROCESSORTYPE)\r\nVALUES        (@PROCESSORTYPE);\r\nSELECT CAST(SCOPE_IDENTITY() AS int)";
             this.sqlInsertPSProfile.Connection = this.meldadexEFTConnection;
             this.sqlInsertPSProfile.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] {
             new System.Data.SqlClient.SqlParameter("@PROCESSORTYPE", System.Data.SqlDbType.Int, 4, "PROCESSORTYPE")});
@@ -946,9 +946,7 @@ namespace MELDADEX.RMSPOP.DB
             this.sqlInsertPSProfile.Parameters["@PROCESSORTYPE"].Value = (hsPaymentFunctionalityProfile["PROCESSORTYPE"] == null ? "" : hsPaymentFunctionalityProfile["PROCESSORTYPE"]);
             if (this.sqlInsertPSProfile.Connection.State == ConnectionState.Closed)
             { this.sqlInsertPSProfile.Connection.Open(); }
-            this.sqlInsertPSProfile.ExecuteNonQuery();
-            // The insert text selects nothing, so the new ID is read back in the same transaction.
-            ret = Convert.ToInt32(new SqlCommand("SELECT IDENT_CURRENT('PSEFTPROFILE')", tran.Connection, tran).ExecuteScalar());
+            ret = Convert.ToInt32(this.sqlInsertPSProfile.ExecuteScalar());
             newID = (int)ret;
             return newID;
         }
