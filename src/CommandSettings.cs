@@ -55,10 +55,10 @@ namespace MELDADEX.RMSPOP.DB
                     }
                     else
                     {
-                        // This table's query filters on LoginID only, so @FormName is bound but
-                        // not used and rows for every form of the login come back.
+                        // This table's query filters on LoginID and FormName, so only rows for
+                        // the requested form of the login come back.
                         _cmdGetList.CommandText = "SELECT Type, Number, Text, Data FROM " + loginDataName +
-                            " WHERE (LoginID = @LoginID)" +
+                            " WHERE (LoginID = @LoginID) AND (FormName = @FormName)" +
                             " ORDER BY Type, Number";
                     }
 

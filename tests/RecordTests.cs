@@ -304,7 +304,7 @@ namespace Tests
             settings.Insert(0, wizard, new recSysLoginData { Type = 3, Number = 3, Text = "Default", Data = "d" });
 
             recSysLoginData[] list = settings.GetList(5, form);
-            Assert.Equal(pos2009 ? 3 : 2, list.Length);
+            Assert.Equal(2, list.Length);
             Assert.Equal(((byte)0, (byte)1, "", "f"), (list[0].Type, list[0].Number, list[0].Text, list[0].Data));
             Assert.Equal(((byte)1, (byte)2, "Grid", "<b/>"), (list[1].Type, list[1].Number, list[1].Text, list[1].Data));
             Assert.Equal("Default", settings.GetList(9, wizard).Single().Text);
