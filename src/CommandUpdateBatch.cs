@@ -42,12 +42,16 @@ namespace MELDADEX.RMSPOP.DB
             i = cmd.ExecuteNonQuery();
 
             // Zero rows means there is no row for this store, batch and tender, or the old amounts
-            // no longer match. Either way a new row is inserted with the same parameters, and
-            // columns not listed get their table defaults.
+            // no longer match. A new row is inserted with the same parameters only when none exists,
+            // and columns not listed get their table defaults; otherwise the conflict is raised.
             if (i == 0)
             {
-                cmd.CommandText = "INSERT INTO TENDERTOTALS ([OPEN],OPENFOREIGN,STOREID,BATCHNUMBER,TENDERID)\r\n                VALUES(@OPEN,@OPENFOREIGN,@STOREID,@BATCHNUMBER,@TENDERID)";
+                cmd.CommandText = "INSERT INTO TENDERTOTALS ([OPEN],OPENFOREIGN,STOREID,BATCHNUMBER,TENDERID)\r\n                SELECT @OPEN,@OPENFOREIGN,@STOREID,@BATCHNUMBER,@TENDERID\r\n                WHERE NOT EXISTS (SELECT 1 FROM TENDERTOTALS WHERE STOREID=@STOREID AND BATCHNUMBER=@BATCHNUMBER AND TENDERID=@TENDERID)";
                 i = cmd.ExecuteNonQuery();
+                if (i == 0)
+                {
+                    throw new DBConcurrencyException("The tender totals row was changed since it was read.");
+                }
             }
         }
 
@@ -107,8 +111,12 @@ namespace MELDADEX.RMSPOP.DB
             // Same insert fallback as the opening amount, writing only the close columns.
             if (i == 0)
             {
-                cmd.CommandText = "INSERT INTO TENDERTOTALS([CLOSE],CLOSEFOREIGN,STOREID,BATCHNUMBER,TENDERID)\r\n                               VALUES(@CLOSE,@CLOSEFOREIGN,@STOREID,@BATCHNUMBER,@TENDERID)";
+                cmd.CommandText = "INSERT INTO TENDERTOTALS([CLOSE],CLOSEFOREIGN,STOREID,BATCHNUMBER,TENDERID)\r\n                               SELECT @CLOSE,@CLOSEFOREIGN,@STOREID,@BATCHNUMBER,@TENDERID\r\n                               WHERE NOT EXISTS (SELECT 1 FROM TENDERTOTALS WHERE STOREID=@STOREID AND BATCHNUMBER=@BATCHNUMBER AND TENDERID=@TENDERID)";
                 i = cmd.ExecuteNonQuery();
+                if (i == 0)
+                {
+                    throw new DBConcurrencyException("The tender totals row was changed since it was read.");
+                }
             }
         }
 

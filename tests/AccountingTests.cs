@@ -32,6 +32,8 @@ namespace Tests
                 CommandUpdateBatch.UpdateClosingAmount(tran, Ht("TENDERTYPE", 0, "ID", 0, "CLOSE", 20m, "CLOSEFOREIGN", 2m, "STOREID", 1,
                     "BATCHNUMBER", 10, "OLDCLOSE", 0m, "OLDCLOSEFOREIGN", 0m, "TENDERID", 2));
             });
+            Assert.Throws<DBConcurrencyException>(() => db.Save(tran => CommandUpdateBatch.UpdateOpeningAmount(tran, Ht("TENDERTYPE", 0, "ID", id, "OPEN", 60m,
+                "OPENFOREIGN", 0m, "STOREID", 1, "BATCHNUMBER", 10, "OLDOPEN", 5m, "OLDOPENFOREIGN", 0m, "TENDERID", 1))));
             var rows = db.Table("SELECT TenderID, [Open], [Close], CloseForeign FROM TenderTotals WHERE BatchNumber = 10 ORDER BY TenderID").Rows;
             Assert.Equal(2, rows.Count);
             Assert.Equal((50m, 70m), ((decimal)rows[0]["Open"], (decimal)rows[0]["Close"]));
