@@ -154,7 +154,7 @@ namespace MELDADEX.RMSPOP.DB
 		    // cmdInsertIntoWorkSheet
 		    // 
 		    this.cmdInsertIntoWorkSheet.CommandText = "Insert Into WorkSheet (Style , Status , Notes, Title )\r\nValues (@Style , @Status " +
-		        ", @Notes , @Title)\r\nSelect Ident_Current(\'Worksheet\')";
+		        ", @Notes , @Title)\r\nSelect Scope_Identity()";
 		    this.cmdInsertIntoWorkSheet.Connection = this.sqlConnection1;
 		    this.cmdInsertIntoWorkSheet.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] {
 		                    new System.Data.SqlClient.SqlParameter("@Style", System.Data.SqlDbType.Int, 4, "Style"),
