@@ -584,11 +584,11 @@ on POD.OrderNumber = T.Number AND POD.ItemHQId = T.ItemID
                 NoOfDigit,
                 DoQuotes(sb.ToString())
             });
-            // Inside a transaction, this read takes a SERIALIZABLE range lock on the table before
-            // the MAX is read. Other transactions calling this for the same table then wait until
-            // this transaction ends, so two callers cannot read the same last number. Without a
-            // transaction no lock is taken.
-            string excludedLock = string.Format("SELECT TOP 1 {1} FROM {0} WITH (SERIALIZABLE) ORDER BY {1} DESC", TableName, TableField);
+            // Inside a transaction, this read takes an update (UPDLOCK) SERIALIZABLE range lock on
+            // the table before the MAX is read. Other transactions calling this for the same table
+            // then wait until this transaction ends, so two callers cannot read the same last
+            // number. Without a transaction no lock is taken.
+            string excludedLock = string.Format("SELECT TOP 1 {1} FROM {0} WITH (UPDLOCK, SERIALIZABLE) ORDER BY {1} DESC", TableName, TableField);
             object obj;
             if (trans != null)
             {
