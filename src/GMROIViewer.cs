@@ -803,7 +803,7 @@ namespace MELDADEX.RMSPOP.DB
                     selectCommand = new SqlCommand(ITEM_SUPPLIER_QUERY, sqlConnection);
                     selectCommand.CommandTimeout = 0;
                     selectCommand.Parameters.AddWithValue("@ItemID", args.ItemID);
-                    selectCommand.Parameters.AddWithValue("@SupplierID", 0);
+                    selectCommand.Parameters.AddWithValue("@SupplierID", args.SupplierID);
                     using (SqlDataAdapter sqlDataAdapter2 = new SqlDataAdapter(selectCommand))
                     {
                         DataSet dataSet2 = new DataSet("ItemSupplier");
