@@ -305,7 +305,7 @@ namespace MELDADEX.RMSPOP.DB
 		{
 			if (oldValue == newValue)
 				return;
-			OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, index));
+			OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, index));
 		}
 
 		protected override void OnValidate(object value)
@@ -789,7 +789,7 @@ namespace MELDADEX.RMSPOP.DB
 		{
 			if (oldValue == newValue)
 				return;
-			OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, index));
+			OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, index));
 		}
 
 		protected override void OnValidate(object value)
