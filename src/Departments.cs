@@ -46,8 +46,8 @@ namespace MELDADEX.RMSPOP.DB
 
 
         /// <summary>
-        /// Rows are appended without clearing the list. A second call lists every department twice,
-        /// and Search then throws for those IDs. NULL Code or Name becomes an empty string.
+        /// The list is cleared first, so each load replaces what it held before. NULL Code or Name
+        /// becomes an empty string.
         /// </summary>
         public void LoadAllDepartments()
         {
@@ -59,6 +59,7 @@ namespace MELDADEX.RMSPOP.DB
 
             recLookup tmpItem;
             DataRow dr;
+            all.Clear();
             for (int count = 0; count <= ds.Tables[0].Rows.Count - 1; count++)
             {
                 tmpItem = new recLookup();

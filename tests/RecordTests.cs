@@ -256,6 +256,7 @@ namespace Tests
             categories.LoadAllCategories();
             var departments = new Departments(session);
             departments.LoadAllDepartments();
+            departments.LoadAllDepartments();
             Assert.Equal(("LC", "Seeds"), (categories.Search(cat).Code, categories.Search(cat).Name));
             Assert.Equal(("LD", "Garden"), (departments.Search(dept).Code, departments.Search(dept).Name));
             Assert.Null(departments.Search(-1));
