@@ -175,9 +175,15 @@ namespace MELDADEX.RMSPOP.DB
                     }
                 }
             }
-            SqlDataAdapter dataAdapter = new SqlDataAdapter(cmdGetAllInventory);
-            dataAdapter.Fill(ds);
-            cmdGetAllInventory.CommandText = oldstr;
+            try
+            {
+                SqlDataAdapter dataAdapter = new SqlDataAdapter(cmdGetAllInventory);
+                dataAdapter.Fill(ds);
+            }
+            finally
+            {
+                cmdGetAllInventory.CommandText = oldstr;
+            }
             DataSet SelectAllPhysicalInventory = ds;
             return SelectAllPhysicalInventory;
         }
@@ -355,9 +361,15 @@ namespace MELDADEX.RMSPOP.DB
                     cmdGetSupWiseItem.CommandText = cmdGetSupWiseItem.CommandText + "\nwhere ItemType <> 7 and Item.SupplierID IN (" + filterStr.Trim() + ")  ORDER BY Item.ID";
                 }
             }
-            SqlDataAdapter dataAdapter = new SqlDataAdapter(cmdGetSupWiseItem);
-            dataAdapter.Fill(ds);
-            cmdGetSupWiseItem.CommandText = oldstr;
+            try
+            {
+                SqlDataAdapter dataAdapter = new SqlDataAdapter(cmdGetSupWiseItem);
+                dataAdapter.Fill(ds);
+            }
+            finally
+            {
+                cmdGetSupWiseItem.CommandText = oldstr;
+            }
             DataSet SelectSuppWiseInventory = ds;
             return SelectSuppWiseInventory;
         }
