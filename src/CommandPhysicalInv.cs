@@ -51,17 +51,10 @@ namespace MELDADEX.RMSPOP.DB
         }
         public int InsertIntoTempTable(SqlTransaction tran, int hsPhysicalInv)
         {
-            Object returnValue;
-            int returnValue1, result;
             this.cmdInsertAllItemsInTemporaryTable.Connection = tran.Connection;
             cmdInsertAllItemsInTemporaryTable.Transaction = tran;
-            // A null scalar (no rows) converts to 0. DBNull throws InvalidCastException. The boxed
-            // int then unboxes without loss.
-            returnValue = Convert.ToInt32(this.cmdInsertAllItemsInTemporaryTable.ExecuteScalar());
-            returnValue1 = (int)returnValue;
-            result = returnValue1;
-
-            return result;
+            // A null scalar (no rows) converts to 0. DBNull throws InvalidCastException.
+            return Convert.ToInt32(this.cmdInsertAllItemsInTemporaryTable.ExecuteScalar());
         }
         public DataSet SelectAll(SqlTransaction tran, int ID)
         {

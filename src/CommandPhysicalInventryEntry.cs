@@ -41,13 +41,11 @@ namespace MELDADEX.RMSPOP.DB
         /// </summary>
         public int DeletePhyInvEntry(SqlTransaction tran, int PhyInvID)
         {
-            int num;
             this.sqlDeletePhyInvEntryByPhyInvID.Connection = tran.Connection;
             this.sqlDeletePhyInvEntryByPhyInvID.Transaction = tran;
             this.sqlDeletePhyInvEntryByPhyInvID.Parameters["@PhyInvID"].Value = PhyInvID;
             this.returnValue = this.sqlDeletePhyInvEntryByPhyInvID.ExecuteNonQuery();
-            num = this.returnValue;
-            return num;
+            return this.returnValue;
         }
 
         /// <summary>
@@ -73,16 +71,12 @@ namespace MELDADEX.RMSPOP.DB
 
         public int UpdateItemLastCount(SqlTransaction tran, DateTime? CountTime, string ItemLookupCode)
         {
-            int num;
-            int num2 = 0;
             this.sqlUpdateItemLastCount.Connection = tran.Connection;
             this.sqlUpdateItemLastCount.Transaction = tran;
             // A null CountTime is sent as DBNull, which clears LastCounted.
             this.sqlUpdateItemLastCount.Parameters["@CountTime"].Value = (object)CountTime ?? DBNull.Value;
             this.sqlUpdateItemLastCount.Parameters["@ItemLookupCode"].Value = ItemLookupCode;
-            num2 = this.sqlUpdateItemLastCount.ExecuteNonQuery();
-            num = num2;
-            return num;
+            return this.sqlUpdateItemLastCount.ExecuteNonQuery();
         }
 
         /// <summary>
@@ -91,15 +85,11 @@ namespace MELDADEX.RMSPOP.DB
         /// </summary>
         public int UpdateItemQuantity(SqlTransaction tran, string ItemLookupCode, double QuantityDelta)
         {
-            int num;
-            int num2 = 0;
             this.sqlUpdateItemQuantity.Connection = tran.Connection;
             this.sqlUpdateItemQuantity.Transaction = tran;
             this.sqlUpdateItemQuantity.Parameters["@QuantityDelta"].Value = QuantityDelta;
             this.sqlUpdateItemQuantity.Parameters["@ItemLookupCode"].Value = ItemLookupCode;
-            num2 = this.sqlUpdateItemQuantity.ExecuteNonQuery();
-            num = num2;
-            return num;
+            return this.sqlUpdateItemQuantity.ExecuteNonQuery();
         }
 
         /// <summary>
@@ -108,14 +98,10 @@ namespace MELDADEX.RMSPOP.DB
         /// </summary>
         public int UpdateItemStatus(SqlTransaction tran, int ID)
         {
-            int num;
-            int num2 = 0;
             this.sqlUpdatePhysicalInventoryStatus.Connection = tran.Connection;
             this.sqlUpdatePhysicalInventoryStatus.Transaction = tran;
             this.sqlUpdatePhysicalInventoryStatus.Parameters["@ID"].Value = ID;
-            num2 = this.sqlUpdatePhysicalInventoryStatus.ExecuteNonQuery();
-            num = num2;
-            return num;
+            return this.sqlUpdatePhysicalInventoryStatus.ExecuteNonQuery();
         }
 
         protected override void Dispose(bool disposing)

@@ -54,8 +54,6 @@ namespace MELDADEX.RMSPOP.DB
         /// </summary>
         public int InsertPoleDisplay(SqlTransaction tran, Hashtable hsPoleDisplayMessage)
         {
-            int num2;
-            object obj2 = null;
             this.cmdInsertPoleDisplay.Connection = tran.Connection;
             this.cmdInsertPoleDisplay.Transaction = tran;
             this.cmdInsertPoleDisplay.Parameters["@Description"].Value = hsPoleDisplayMessage["Description"];
@@ -72,10 +70,7 @@ namespace MELDADEX.RMSPOP.DB
             this.cmdInsertPoleDisplay.Parameters["@StoreID"].Value = hsPoleDisplayMessage["StoreID"];
             // ExecuteScalar returns the first column of the first row. With no row it returns
             // null, which Convert.ToInt32 turns into 0, while a DBNull result throws.
-            obj2 = Convert.ToInt32(this.cmdInsertPoleDisplay.ExecuteScalar());
-            int num = (int)obj2;
-            num2 = num;
-            return num2;
+            return Convert.ToInt32(this.cmdInsertPoleDisplay.ExecuteScalar());
         }
 
         /// <summary>
@@ -84,7 +79,6 @@ namespace MELDADEX.RMSPOP.DB
         /// </summary>
         public int UpdatePoleDisplay(SqlTransaction tran, Hashtable hsPoleDisplayMessage)
         {
-            int num;
             this.cmdUpdatePoleDisplay.Connection = tran.Connection;
             this.cmdUpdatePoleDisplay.Transaction = tran;
             this.cmdUpdatePoleDisplay.Parameters["@ID"].Value = hsPoleDisplayMessage["ID"];
@@ -101,8 +95,7 @@ namespace MELDADEX.RMSPOP.DB
             this.cmdUpdatePoleDisplay.Parameters["@ScrollChangeSizeLine2"].Value = hsPoleDisplayMessage["ScrollChangeSizeLine2"];
             this.cmdUpdatePoleDisplay.Parameters["@StoreID"].Value = hsPoleDisplayMessage["StoreID"];
             this.returnValue = this.cmdUpdatePoleDisplay.ExecuteNonQuery();
-            num = this.returnValue;
-            return num;
+            return this.returnValue;
         }
 
         /// <summary>
@@ -110,13 +103,11 @@ namespace MELDADEX.RMSPOP.DB
         /// </summary>
         public int DeletePoleDisplay(SqlTransaction tran, int ID)
         {
-            int num;
             this.cmdDeletePoleDisplay.Connection = tran.Connection;
             this.cmdDeletePoleDisplay.Transaction = tran;
             this.cmdDeletePoleDisplay.Parameters["@ID"].Value = ID;
             this.returnValue = this.cmdDeletePoleDisplay.ExecuteNonQuery();
-            num = this.returnValue;
-            return num;
+            return this.returnValue;
         }
 
         protected override void Dispose(bool disposing)

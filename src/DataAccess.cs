@@ -721,27 +721,23 @@ on POD.OrderNumber = T.Number AND POD.ItemHQId = T.ItemID
         public static bool IsColumnExists(SqlConnection cn, string ColumnName, string TableName)
         {
             String sql = "";
-            bool flag00;
 
             sql = "SELECT * FROM [dbo].[syscolumns] WHERE name = " + DataAccess.DoQuotes(ColumnName.Trim()) +
                  " and ID = (Select ID from [dbo].[sysobjects] where [ID] = Object_ID(N" + DataAccess.DoQuotes("[dbo].[" + TableName.Trim() + "]") + " )) ";
             object o = SqlHelper.ExecuteScalar(cn, CommandType.Text, sql);
-            flag00 = o != null;
 
-            return flag00;
+            return o != null;
         }
 
         public static bool IsColumnExists(SqlTransaction tr, string ColumnName, string TableName)
         {
             String sql = "";
-            bool flag00;
 
             sql = "SELECT * FROM [dbo].[syscolumns] WHERE name = " + DataAccess.DoQuotes(ColumnName.Trim()) +
                  " and ID = (Select ID from [dbo].[sysobjects] where [ID] = Object_ID(N" + DataAccess.DoQuotes("[dbo].[" + TableName.Trim() + "]") + " )) ";
             object o = SqlHelper.ExecuteScalar(tr, CommandType.Text, sql);
-            flag00 = o != null;
 
-            return flag00;
+            return o != null;
         }
 
         /// <summary>
