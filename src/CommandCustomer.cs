@@ -966,11 +966,9 @@ namespace MELDADEX.RMSPOP.DB
         public void UpdateAccouontNumberOfLinkedEntities(SqlTransaction tran, string accountNumber, string newAccountNumber)
         {
             // The rename runs as one batch inside the caller's transaction, so a rollback undoes
-            // every table together. AccountingAccounts keeps only the first 7 characters of the
-            // new number. For example, "CUST123456" is stored there as "CUST123", while the other
-            // tables get all ten characters. The Customer row itself is not changed here; its
+            // every table together. The Customer row itself is not changed here; its
             // AccountNumber is written by UpdateCustomerDetails.
-            string selectCommandText = @"UPDATE AccountingAccounts SET AccountNumber=LEFT(@NewAccountNumber,7) WHERE AccountNumber=@AccountNumber;            
+            string selectCommandText = @"UPDATE AccountingAccounts SET AccountNumber=@NewAccountNumber WHERE AccountNumber=@AccountNumber;            
             UPDATE RHL_CustomerGroupEntry SET AccountNumber=@NewAccountNumber WHERE AccountNumber=@AccountNumber;  
             UPDATE COUPON SET AccountNumber=@NewAccountNumber WHERE AccountNumber=@AccountNumber;
             UPDATE RHL_PointsHistory SET AccountNumber=@NewAccountNumber WHERE AccountNumber=@AccountNumber;            

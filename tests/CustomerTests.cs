@@ -110,16 +110,15 @@ namespace Tests
         }
 
         [Fact]
-        public void AccountNumberRename_ReachesEveryLinkedTable_AccountingKeepsSevenCharacters()
+        public void AccountNumberRename_ReachesEveryLinkedTableInFull()
         {
             var cc = db.Access().DO.CommandCustomer;
             string[] tables = { "RHL_CustomerGroupEntry", "COUPON", "RHL_PointsHistory", "RHL_PointsTotal", "RHL_LoyaltyBatch", "RHL_LoyaltyReports", "CustomerAlias", "AccountingAccounts" };
             foreach (string t in tables) db.Exec($"INSERT INTO {t} (AccountNumber) VALUES ('REN1'), ('KEEP1')");
             db.Exec("INSERT INTO AR_Account (Number) VALUES ('REN1')");
             db.Save(t => { cc.UpdateAccouontNumberOfLinkedEntities(t, "REN1", "RENAMED123"); return 0; });
-            foreach (string t in tables.Take(7))
+            foreach (string t in tables)
                 Assert.Equal(1, Convert.ToInt32(db.Scalar($"SELECT COUNT(*) FROM {t} WHERE AccountNumber = 'RENAMED123'")));
-            Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM AccountingAccounts WHERE AccountNumber = 'RENAMED'")));
             Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM AR_Account WHERE Number = 'RENAMED123'")));
             Assert.Equal(8, tables.Sum(t => Convert.ToInt32(db.Scalar($"SELECT COUNT(*) FROM {t} WHERE AccountNumber = 'KEEP1'"))));
         }
