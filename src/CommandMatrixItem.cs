@@ -939,11 +939,10 @@ namespace MELDADEX.RMSPOP.DB
             // Gives the highest Dimension number among the class's display order rows.
             cmdGetMaxDimeCount.CommandText = "SELECT MAX(Dimension) FROM MatrixAttributeDisplayOrder WHERE ItemClassID = @ItemClassID";
             cmdGetMaxDimeCount.Parameters.AddWithValue("@ItemClassID", ItemClassId);
-            // When the class has no rows, MAX yields NULL, and Convert.ToInt32 throws
-            // InvalidCastException on DBNull. The connection must also be open before
-            // ExecuteScalar.
-            object oDimeCount = Convert.ToInt32(cmdGetMaxDimeCount.ExecuteScalar());
-            int _MatrixMaxDimeCount = (int)oDimeCount;
+            // When the class has no rows, MAX yields NULL and the count is 0. The connection must
+            // be open before ExecuteScalar.
+            object oDimeCount = cmdGetMaxDimeCount.ExecuteScalar();
+            int _MatrixMaxDimeCount = oDimeCount == DBNull.Value ? 0 : Convert.ToInt32(oDimeCount);
             return _MatrixMaxDimeCount;
 
         }

@@ -124,6 +124,7 @@ namespace Tests
             Assert.Equal(1, m.GetMaxDimensionCount(cn, cls));
             Assert.Equal(1, db.Save(t => m.DelFromMatrixAttrDispOrderByItemClassID(t, cls)));
             Assert.Empty(m.SelectDimensionAttributes(cn, cls).Tables[0].Rows);
+            Assert.Equal(0, m.GetMaxDimensionCount(cn, cls));
         }
 
         [Fact]
